@@ -1,0 +1,95 @@
+using System.Collections;
+using UnityEngine;
+
+public class En_9 : Enemy_Shooter
+{
+	public override void Init(int curLine, int curNum)
+	{
+		StartCoroutine(Shooting());
+	}
+
+	public override void StopAnimation()
+	{
+		animator.enabled = false;
+	}
+
+	/// <summary>
+	/// 'F' fires only within 20 units and 'A' plays the charge animation for 1 s. Letters in
+	/// "Start" match neither branch, so the loop idles until state changes.
+	/// </summary>
+	private IEnumerator Shooting()
+	{
+		state = "Start";
+		num = 0;
+		for (;;)
+		{
+			foreach (char c in state)
+			{
+				if (c != 'A')
+				{
+					if (c == 'F')
+					{
+						bool flag = InGameManager.Instance.findPlayerDis(transform) < 20f;
+						if (flag)
+						{
+							SoundManager.Sound.PlaySFX("SFX_AirShooter2");
+							GameObject bullet = FixedObjectPool.get(bulletPrefab);
+							// The shot is parented at local zero with scale 0.6 × 0.4 × 2, so it
+							// moves with the enemy.
+							bullet.transform.parent = transform;
+							Vector3 localScale = bullet.transform.localScale;
+							localScale.x = 0.6f;
+							localScale.y = 0.4f;
+							localScale.z = 2f;
+							bullet.transform.localScale = localScale;
+							bullet.transform.localPosition = Vector3.zero;
+							// The first shot waits 3 s and every tenth shot waits 1 s. When the
+							// player is out of range, num stays unchanged.
+							if (num++ == 0)
+							{
+								yield return new WaitForSeconds(3f);
+							}
+							else if (num % 10 == 0)
+							{
+								yield return new WaitForSeconds(1f);
+							}
+						}
+					}
+				}
+				else
+				{
+					animator.Play("Attack");
+					SoundManager.Sound.PlaySFX("SFX_BossShoutCharging");
+					yield return new WaitForSeconds(1f);
+				}
+			}
+			yield return null;
+		}
+	}
+
+	public override void Activation()
+	{
+		base.Activation();
+		// Turns the animator back on after StopAnimation has disabled it.
+		animator.enabled = true;
+	}
+
+	public override void Free()
+	{
+		base.Free();
+	}
+
+	public override void Attack()
+	{
+		Quaternion rotation = Quaternion.Euler(0f, 0f, 0f);
+		GameObject gameObject = FixedObjectPool.get(bulletPrefab);
+		gameObject.transform.position = shotPoint.position;
+		gameObject.transform.rotation = rotation;
+		// Always shoots left, whatever the player's position.
+		gameObject.GetComponent<EnemyProjectile>().Init(damage, Vector2.left);
+	}
+
+	private float timer = 3f;
+
+	private int num;
+}

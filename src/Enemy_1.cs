@@ -1,0 +1,6 @@
+/// <summary>
+/// Uses the base enemy behaviour unchanged.
+/// </summary>
+public class Enemy_1 : EnemyBase
+{
+}

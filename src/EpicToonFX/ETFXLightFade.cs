@@ -1,0 +1,33 @@
+using UnityEngine;
+
+namespace EpicToonFX{
+public class ETFXLightFade : MonoBehaviour {
+    [Header("Lifetime in Seconds")]
+    public float life = 2f;
+    public bool killAfterLife = false;
+
+    private Light li;
+    private float initIntensity;
+	
+    void Start () {;
+        li = GetComponent<Light>();
+        initIntensity = li.intensity;
+    }
+		
+    void Update () {
+        if(li == null){
+            return;
+        }
+
+        // With killAfterLife off the light stays at 0 and the object stays alive.
+        if(li.intensity <= 0 && killAfterLife){
+            Destroy (gameObject);
+            return;
+        }else{
+            // Time.time counts from game start, not spawn, so an effect made later begins already
+            // dimmed; after life seconds it is 0.
+            li.intensity = Mathf.Lerp (initIntensity, 0, Time.time / life);
+        }
+    }
+}
+}

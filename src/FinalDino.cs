@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class FinalDino : MonoBehaviour
+{
+    private GameManager GM;
+    private Animator animator;
+    /// <summary>
+    /// Public renderers and the radar are assigned in the Inspector. GM and animator are private,
+    /// so Unity does not serialize them.
+    /// </summary>
+    public SpriteRenderer helmet, jaw, armor, weapon;
+    public GameObject radar;
+
+    private void Start()
+    {
+    }
+    public void Stop()
+    {
+    }
+    public void StopAnimation()
+    {
+    }
+}

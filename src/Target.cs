@@ -1,0 +1,27 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Marks itself as dragged on mouse down; Release clears the flag.
+/// </summary>
+public class Target : MonoBehaviour
+{
+    public bool isMoved = false;
+    public float distance;
+    private Vector2 delta;
+
+    private void OnMouseDown()
+    {
+        isMoved = true;
+    }
+
+    private void Update()
+    {
+
+    }
+
+    private void Release()
+    {
+        isMoved = false;
+    }
+}

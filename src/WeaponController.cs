@@ -1,0 +1,229 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+/// <summary>
+/// Drives the gun's attack modes from a string state; Init must run before Update, since Update
+/// reads GM and state.
+/// </summary>
+public class WeaponController : MonoBehaviour
+{
+    private GameManager GM;
+    private ObjectPooler pool;
+    private Animator animator;
+    private SpriteRenderer img;
+    private float shotDelay = 1.5f;
+    private int numShot, gunPower, typeWeapon, maxShot, curShot;
+    private int garpunPower, electroPower, dronPower, firePower, bombPower, spikePower, laserPower, megaPower;
+    public Garpun garpun;
+    public SpellElectro spellElectro;
+    public SpellFire spellfire;
+    private PooledObjectType bullet_type;
+    private string spell_1, spell_2, state;
+    public GameObject spikePrefab, dronPrefab, laserPrefab, megabombPrefab;
+
+    public ActionBtnBase btn_2, btn_3, btn_4;
+
+    public Transform shotPoint;
+    public ParticleSystem shotFX;
+
+    private int idSound = 8;
+    private int powerSpeedSpell = 150;
+
+    public List<string> spellArr;
+
+    public void Init()
+    {
+        pool = ObjectPooler.instance;
+        GM = GameManager.instance;
+        animator = GetComponent<Animator>();
+        img = GetComponentInChildren<SpriteRenderer>();
+        To_Normal_Attack();
+
+        spellArr = new List<string>() { "Garpun", "Electro", "Dron" };
+        spell_1 = "Spike";
+        spell_2 = "Megabomb";
+    }
+    private void Update()
+    {
+        // A null, empty or "StopAttack" state halts firing; Stop sets "Stop", which is not in this
+        // list, so Update keeps counting shotDelay but no branch matches.
+        if (GM.pause > 0 || GM.globalState == GM.gsDefeat || state == null || state == "" || state == "StopAttack") return;
+
+        if (Input.GetKeyDown("l"))
+        {
+            StartCoroutine(SpeedAttack());
+        }
+
+        // shotDelay counts down in seconds; on expiry it is parked at 100 so the running coroutine
+        // is not started again each frame.
+        shotDelay -= Time.deltaTime;
+        if (shotDelay < 0)
+        {
+            // Nothing here resets the timer; each coroutine is expected to end in
+            // To_Normal_Attack, which sets it back to 1 second.
+            shotDelay = 100;
+            if (state == "Normal")
+            {
+                StartCoroutine(NormalAttack());
+                return;
+            }
+            if (state == "Bombardir")
+            {
+                StartCoroutine(Bombardir());
+                return;
+            }
+            if (state == "Spell")
+            {
+                StartCoroutine(PlasmaSpike());
+                return;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Resets to the default attack and restarts the one-second timer; every special attack calls
+    /// this when it finishes.
+    /// </summary>
+    public void To_Normal_Attack()
+    {
+        bullet_type = PooledObjectType.Bullet;
+        shotDelay = 1;
+        state = "Normal";
+        btn_2.ActionBtn(null, new List<string>());
+
+        GM.canvasController.ResetSpell();
+    }
+    public void AddSpell(string nameId)
+    {
+        spellArr.Add(nameId);
+        GM.canvasController.ResetSpell();
+    }
+    private IEnumerator NormalAttack()
+    {
+        numShot = 1;
+        // With numShot fixed at 1 this loop runs once, firing maxShot bullets together from the
+        // shot point.
+        for (int i = 0; i < numShot; i++)
+        {
+            for (int t = 0; t < maxShot; t++)
+            {
+                Bullet bullet = pool.SpawnFromPool(bullet_type, shotPoint.position, shotPoint.rotation).GetComponent<Bullet>();
+                if (bullet != null) bullet.Init(10, gunPower);
+            }
+            shotFX.Play();
+            // Random.Range with int bounds excludes the upper bound, so Range(0, 1) is always 0
+            // and the sound id is always 8.
+            idSound = Random.Range(0, 1) + 8;
+            if (GM.audioManager != null) GM.audioManager.Play("Fx_X1_" + idSound);
+
+            // curShot counts the volleys left; once it drops below 1 the gun returns to normal
+            // mode.
+            curShot--;
+            if(curShot < 1)
+            {
+                To_Normal_Attack();
+                break;
+            }
+            yield return new WaitForSeconds(0.6f);
+        }
+    }
+    /// <summary>
+    /// Started by the "l" key whatever the timer says, so it can overlap a running attack.
+    /// </summary>
+    private IEnumerator SpeedAttack()
+    {
+        numShot = 5;
+        for (int i = 0; i < numShot; i++)
+        {
+            // Each pass takes two bullets from the pool; only the second is initialised, so the
+            // first keeps whatever state the pool left it in.
+            PooledObjectType type = pool.SpawnFromPool(PooledObjectType.Bullet, shotPoint.position, shotPoint.rotation).GetComponent<Bullet>().id_Type;
+            Bullet bullet = pool.SpawnFromPool(PooledObjectType.Bullet, shotPoint.position, shotPoint.rotation).GetComponent<Bullet>();
+            bullet.Init(30, laserPower);
+            shotFX.Play();
+            idSound = Random.Range(0, 1) + 8;
+            GM.audioManager.Play("X5_" + idSound);
+            yield return new WaitForSeconds(0.05f);
+        }
+        To_Normal_Attack();
+    }
+    public void LaserAttack()
+    {
+        // Not a coroutine, so all 5 passes spawn at once: 15 lasers in three rows, 10 units ahead
+        // of the shot point.
+        numShot = 5;
+        for (int i = 0; i < numShot; i++)
+        {
+            PooledObjectType type = pool.SpawnFromPool(PooledObjectType.Laser, shotPoint.position, Quaternion.Euler(0, 90, 0)).GetComponent<Bullet>().id_Type;
+            Bullet bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 0, 0), Quaternion.Euler(0, 90, 0)).GetComponent<Bullet>();
+            bullet.Init(10, megaPower);
+            
+            bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 1.5f, 2), Quaternion.Euler(0, 90, 0)).GetComponent<Bullet>();
+            bullet.Init(10, megaPower);
+
+            bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 3, 4), Quaternion.Euler(0, 90, 0)).GetComponent<Bullet>();
+            bullet.Init(10, megaPower);
+
+        }
+    }
+
+    private IEnumerator Bombardir()
+    {
+
+        numShot = 3; bullet_type = PooledObjectType.BigMissle1;
+        // Weapon type 2 drops maxShot bombs instead of 3.
+        if (typeWeapon == 2)
+        {
+            numShot = maxShot; bullet_type = PooledObjectType.BigMissle1;
+        }
+
+        for (int i = 0; i < numShot; i++)
+        {
+            // Int Range(2, 4) gives 2 or 3 units of height.
+            var vect = Random.Range(2, 4);
+            Vector3 bombardir_shotPoint = shotPoint.position + new Vector3(0, vect, 0);
+            // Range(-3, 3) gives -3..2, so the x offset is one of 6, 4, 2, 0, -2 or -4.
+            bombardir_shotPoint = bombardir_shotPoint + new Vector3(-2 * Random.Range(-3, 3), 0, 0);
+            GameObject go1 = pool.SpawnFromPool(bullet_type, bombardir_shotPoint, Quaternion.Euler(0, 0, -90));
+            Bullet bullet = go1.GetComponent<Bullet>();
+            if (bullet != null) bullet.Init(10, bombPower);
+            yield return new WaitForSeconds(0.15f);
+        }
+
+        To_Normal_Attack();
+    }
+    private IEnumerator PlasmaSpike()
+    {
+        // The half-second wait runs before the first volley.
+        yield return new WaitForSeconds(0.5f);
+
+        numShot = 5;
+        for (int i = 0; i < numShot; i++)
+        {
+            pool.SpawnFromPool(PooledObjectType.SpikeFX, shotPoint.position + new Vector3(0, 10, 0), Quaternion.identity);
+
+            // Five spikes 1.5 units apart, from -3 to +3, all 10 units above the shot point.
+            Instantiate(spikePrefab, shotPoint.position + new Vector3(-3f, 10, 0), Quaternion.identity);
+            Instantiate(spikePrefab, shotPoint.position + new Vector3(-1.5f, 10, 0), Quaternion.identity);
+            Instantiate(spikePrefab, shotPoint.position + new Vector3(0, 10, 0), Quaternion.identity);
+            Instantiate(spikePrefab, shotPoint.position + new Vector3(1.5f, 10, 0), Quaternion.identity);
+            Instantiate(spikePrefab, shotPoint.position + new Vector3(3f, 10, 0), Quaternion.identity);
+
+            // This toggles the sound, so it stops and starts on alternating volleys.
+            if (GM.audioManager != null)
+                if (GM.audioManager.IsPlaying("Laser-Start")) GM.audioManager.Stop("Laser-Start");
+                else GM.audioManager.Play("Laser-Start");
+
+            yield return new WaitForSeconds(0.5f);
+        }
+
+        To_Normal_Attack();
+    }
+    public void Stop()
+    {
+        state = "Stop";
+        if (GM.audioManager != null) if (GM.audioManager.IsPlaying("Hyp-Pre")) GM.audioManager.Stop("Hyp-Pre");
+        if (GM.audioManager != null) if (GM.audioManager.IsPlaying("Laser-Start")) GM.audioManager.Stop("Laser-Start");
+    }
+}
