@@ -20,12 +20,14 @@ public class ActionBtnBase : MonoBehaviour
     private float maxTime;
     public TextMeshProUGUI txt;
     private bool isAvaliable;
+    public bool IsActive;
+    public int actionNum;
 
 
 
     private void Start()
     {
-        GM = GameManager.GM;
+        GM = GameManager.instance;
     }
 
     public void Init(string nameOn, string nameOff, float reloadTime)
@@ -41,7 +43,7 @@ public class ActionBtnBase : MonoBehaviour
 
     public void Action()
     {
-        SoundManager.GetInstance().Play(SoundType.Effect,110001);
+        SoundManager.instance.Click();
     }
 
     public void Reload()

@@ -15,7 +15,7 @@ public class BackGround : MonoBehaviour
     
     public void Init(int curMap)
     {
-        GM = GameManager.GM;
+        GM = GameManager.instance;
         trans = transform;
     }
 

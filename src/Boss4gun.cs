@@ -15,7 +15,7 @@ public class Boss4gun : MonoBehaviour
 	public void StartShooting()
 	{
 		// currentStage is 1-based, so stage 1 reads bossPower[0].
-		this.power = (int)this.GM.bossPower[this.GM.currentStage - 1];
+		this.power = (int)this.GM.bossPower[this.GM.curStage - 1];
 		// First bullet after 0.1 s, then one every 0.18 s until Shot is cancelled.
 		base.InvokeRepeating("Shot", 0.1f, 0.18f);
 		// This count is checked once, when shooting starts. It is not checked on each shot.
@@ -47,7 +47,7 @@ public class Boss4gun : MonoBehaviour
 		Transform transform = this.shotPoint;
 		this.numShot++;
 		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, transform.position, transform.rotation);
-		gameObject.GetComponent<EnemyBulletUFODual>().ElemManager(this.power);
+		gameObject.GetComponent<BulletEn7>().Init(transform.position, this.power);
 	}
 
 	private GameManager GM;

@@ -58,6 +58,7 @@ public class Boss_1 : EnemyBase
 				0.22f
 			};
 		}
+		this.AddtoScene();
 		this.InitBrance();
 		if (this.mySequence == 1)
 		{
@@ -71,7 +72,7 @@ public class Boss_1 : EnemyBase
 		this.targetZ = this.startTargetZ - 2f;
 		this.freq = 1.6f;
 		// Bob height is 90% of hi. With hi = 10, magnitude is 9 and startY is target.y − 9.
-		this.magnitude = (float)base.gameObject.transform.GetComponent<MonsterInformation>().hi * 0.9f;
+		this.magnitude = this.GM.enHeight * 0.9f;
 		this.startY = this.target.y - this.magnitude;
 		// Each later spawn number starts 10 units further back in z: curNum 0 → −20, curNum 1 →
 		// −30. Note this uses the curNum argument, not the odd stored value.
@@ -180,13 +181,13 @@ public class Boss_1 : EnemyBase
 			// Explosion copies are parented to the first rocket at random local offsets. Their
 			// Rocket script is disabled, so they stay in place.
 			GameObject explosionObj = UnityEngine.Object.Instantiate<GameObject>(this.rocketPrefab, this.rockets[0].transform.position, this.rockets[0].transform.rotation);
-			explosionObj.GetComponent<Rocket>().enabled = false;
+			explosionObj.GetComponent<RocketEnemy>().enabled = false;
 			explosionObj.transform.GetChild(1).gameObject.SetActive(true);
 			this.numExplosion++;
 			explosionObj.transform.SetParent(this.rockets[0].transform);
 			explosionObj.transform.localPosition = new Vector3(UnityEngine.Random.Range(-1.5f, 1.5f), UnityEngine.Random.Range(-1f, 3.5f), UnityEngine.Random.Range(-6f, 0.1f));
 			explosionObj.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
-			this.myAudio.clip = this.GM.ssStore.vEffect[0];
+			this.myAudio.clip = this.GM.SM.audioArr[0];
 			this.myAudio.Play();
 			yield return new WaitForSeconds(0.25f);
 		}
@@ -206,4 +207,18 @@ public class Boss_1 : EnemyBase
 	public GameObject rocketPrefab;
 
 	private bool isAlive;
+
+	private float t;
+
+	private Vector3 target;
+
+	private float startTargetZ;
+
+	private float targetZ;
+
+	private float freq;
+
+	private float magnitude;
+
+	private float startY;
 }

@@ -46,6 +46,7 @@ public class Boss_2 : EnemyBase
 				0.22f
 			};
 		}
+		this.AddtoScene();
 		this.InitBrance();
 		if (this.mySequence == 1)
 		{
@@ -115,8 +116,8 @@ public class Boss_2 : EnemyBase
 			this.numShoot++;
 			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, transform.position, transform.rotation);
 			// Bullet power here is fixed at 120 and does not depend on the stage.
-			gameObject.GetComponent<EnemyBulletUFODual>().ElemManager(120);
-			this.myAudio.clip = this.GM.ssStore.vEffect[4];
+			gameObject.GetComponent<BulletEn7>().Init(transform.position, 120);
+			this.myAudio.clip = this.GM.SM.audioArr[4];
 			this.myAudio.Play();
 		}
 	}
@@ -129,8 +130,8 @@ public class Boss_2 : EnemyBase
 			Transform transform = this.shotPoint_2;
 			this.numShoot++;
 			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, transform.position, transform.rotation);
-			gameObject.GetComponent<EnemyBulletUFODual>().ElemManager(120);
-			this.myAudio.clip = this.GM.ssStore.vEffect[4];
+			gameObject.GetComponent<BulletEn7>().Init(transform.position, 120);
+			this.myAudio.clip = this.GM.SM.audioArr[4];
 			this.myAudio.Play();
 		}
 	}
@@ -146,8 +147,8 @@ public class Boss_2 : EnemyBase
 			this.numShoot++;
 			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, transform.position, transform.rotation);
 			// These final-phase bullets carry a fixed power of 2000.
-			gameObject.GetComponent<EnemyBulletUFODual>().ElemManager(2000);
-			this.myAudio.clip = this.GM.ssStore.vEffect[9];
+			gameObject.GetComponent<BulletEn7>().Init(transform.position, 2000);
+			this.myAudio.clip = this.GM.SM.audioArr[9];
 			this.myAudio.Play();
 			yield return new WaitForSeconds(0.25f);
 		}
@@ -175,4 +176,6 @@ public class Boss_2 : EnemyBase
 	public Transform shotPoint_4;
 
 	public GameObject bulletPrefab;
+
+	public GameObject dustObscure;
 }

@@ -36,7 +36,7 @@ public partial class Boss_3 : EnemyBase
 		{
 			this.GM = Object.FindObjectOfType<GameManager>();
 		}
-		TF.SetParent(this.GM.panel_enemy, base.transform);
+		base.transform.SetParent(this.GM.panel_enemy);
 	}
 
 	public override void Damage_Physical(float n, float punch)
@@ -56,12 +56,12 @@ public partial class Boss_3 : EnemyBase
 		{
 			this.curHp = 0f;
 			this.isAlive = false;
-			BS_HP.bossKilled = true;
+			Boss_HP.bossKilled = true;
 			// Only raises the saved max_l unlocked level when this line is the furthest reached,
 			// so replaying an earlier boss grants no extra life.
-			if (PlayerPrefs.GetInt("max_l") <= gl.curLine)
+			if (PlayerPrefs.GetInt("max_l") <= this.GM.curLevel)
 			{
-				PlayerPrefs.SetInt("max_l", gl.curLine + 1);
+				PlayerPrefs.SetInt("max_l", this.GM.curLevel + 1);
 				gl.ShowJollyEffectPlease = true;
 				gl.extraLife = true;
 				HC.extraLifeReady++;
@@ -93,7 +93,7 @@ public partial class Boss_3 : EnemyBase
 
 	public void AttackLeg()
 	{
-		AD.isCanShowAd = false;
+		Admob.isCanShowAd = false;
 		this.state = "Legs";
 		this.isHand = false;
 	}
@@ -113,18 +113,18 @@ public partial class Boss_3 : EnemyBase
 		for (int i = 0; i < this.numExplosion; i++)
 		{
 			float nx = UnityEngine.Random.Range(x, 7f);
-			this.GM.Explosion(nx, 1f, Unit.Boss3Explosion, sc, -2f, 0.15f, 0, 0.8f);
+			this.GM.Explosion(nx, 1f, PooledObjectType.Boss3Explosion, sc, -2f, 0.15f, 0, 0.8f);
 			yield return new WaitForSeconds(0.15f);
 		}
 		yield return new WaitForSeconds(waitTime);
-		this.GM.Explosion_Boss_Del_y(base.transform.position.x, base.transform.position.y, Unit.ExplosionBossDead, this.enemyId);
+		this.GM.Explosion_Boss_Del_y(base.transform.position.x, base.transform.position.y, PooledObjectType.ExplosionBossDead, this.enemyId);
 		base.Free();
 		// The object is returned to the pool before the level is marked won, so nothing on it runs
 		// after this point.
-		this.GM.gameState = GLGameState.Pause;
+		this.GM.gameState = GameState.Pause;
 		gl.curState = LGState.Win;
 		gl.endGameTime = Time.time;
-		this.GM.LevelCompleteDelay();
+		this.GM.LM.Results();
 		yield break;
 	}
 

@@ -32,7 +32,7 @@ public partial class Boss_4 : EnemyBase
 		{
 			this.GM = Object.FindObjectOfType<GameManager>();
 		}
-		TF.SetParent(this.GM.panel_enemy, base.transform);
+		base.transform.SetParent(this.GM.panel_enemy);
 		// Looked up each time the boss is added, overwriting any gun assigned in the inspector.
 		this.boss4Gun = Object.FindObjectOfType<Boss4gun>();
 	}
@@ -52,12 +52,12 @@ public partial class Boss_4 : EnemyBase
 		{
 			this.curHp = 0f;
 			this.isAlive = false;
-			BS_HP.bossKilled = true;
+			Boss_HP.bossKilled = true;
 			// Same unlock rule as the other bosses: only the first win on the furthest line raises
 			// max_l and grants an extra life.
-			if (PlayerPrefs.GetInt("max_l") <= gl.curLine)
+			if (PlayerPrefs.GetInt("max_l") <= this.GM.curLevel)
 			{
-				PlayerPrefs.SetInt("max_l", gl.curLine + 1);
+				PlayerPrefs.SetInt("max_l", this.GM.curLevel + 1);
 				gl.ShowJollyEffectPlease = true;
 				gl.extraLife = true;
 				HC.extraLifeReady++;
@@ -102,16 +102,16 @@ public partial class Boss_4 : EnemyBase
 		{
 			float nx = UnityEngine.Random.Range(-5f, 12f);
 			// Explosions spread from x -5 to 12 across a wider area than Boss_3's.
-			this.GM.Explosion(nx, 1f, Unit.Boss3Explosion, 1.5f, -4f, 0.15f, 0, 0.8f);
+			this.GM.Explosion(nx, 1f, PooledObjectType.Boss3Explosion, 1.5f, -4f, 0.15f, 0, 0.8f);
 			yield return new WaitForSeconds(0.15f);
 		}
 		yield return new WaitForSeconds(1.5f);
-		this.GM.Explosion_Boss_Del_y(base.transform.position.x, base.transform.position.y, Unit.ExplosionBossDead, this.enemyId);
+		this.GM.Explosion_Boss_Del_y(base.transform.position.x, base.transform.position.y, PooledObjectType.ExplosionBossDead, this.enemyId);
 		base.Free();
-		this.GM.gameState = GLGameState.Pause;
+		this.GM.gameState = GameState.Pause;
 		gl.curState = LGState.Win;
 		gl.endGameTime = Time.time;
-		this.GM.LevelCompleteDelay();
+		this.GM.LM.Results();
 		yield break;
 	}
 
@@ -130,14 +130,14 @@ public partial class Boss_4 : EnemyBase
 		{
 			this.r_2.SetActive(true);
 		}
-		this.rockets[n].LookAt(this.player.transform);
+		this.rockets[n].LookAt(this.GM.player.transform);
 		// LookAt points the forward axis at the player; keeping only z plus 90 degrees flattens it
 		// back to a 2D rotation.
 		this.rockets[n].eulerAngles = new Vector3(0f, 0f, this.rockets[n].eulerAngles.z + 90f);
 		GameObject gameObject = Object.Instantiate<GameObject>(this.rocketPrefab);
-		RocketEnemyBoss4 component = gameObject.GetComponent<RocketEnemyBoss4>();
+		RocketEnemy component = gameObject.GetComponent<RocketEnemy>();
 		component.transform.position = this.rockets[n].position;
-		component.Init(this.rockets[n].rotation);
+		component.transform.rotation = this.rockets[n].rotation;
 		// The rocket flies 5 units along its facing over 0.6 seconds; n must be a valid index into
 		// rockets.
 		Vector3 vector = (Quaternion.Euler(0f, 0f, 90f) * this.rockets[n].rotation).ToVector3().normalized * 5f;
@@ -167,4 +167,6 @@ public partial class Boss_4 : EnemyBase
 	public Transform[] rockets;
 
 	public ParticleSystem ps;
+
+	private bool isRun;
 }

@@ -29,7 +29,7 @@ public class BulletBase : MonoBehaviour, IPooledObject
     /// </summary>
     public void Init(int mpower)
     {
-        GM = GameManager.GM;
+        GM = GameManager.instance;
         power = mpower;
         isFree = false;
     }
@@ -39,16 +39,41 @@ public class BulletBase : MonoBehaviour, IPooledObject
         
     }
 
+    /// <summary>
+    /// Re-arms a bullet that Despawn shrank and disabled.
+    /// </summary>
     public void OnObjectSpawn()
     {
+        GM = GameManager.instance;
+        gameObject.GetComponent<CircleCollider2D>().enabled = true;
+        transform.localScale = Vector3.one;
+        curSpeed = speed;
     }
 
     private void FixedUpdate()
     {
+        if (isFree) return;
+        curSpeed += acc * Time.fixedDeltaTime;
+        transform.position += transform.forward * curSpeed * Time.fixedDeltaTime;
+        if (transform.position.magnitude > 25f) Despawn();
     }
 
+    /// <summary>
+    /// Hits the first living enemy it touches, then despawns.
+    /// </summary>
     private void OnTriggerEnter2D(Collider2D col)
     {
+        EnemyBase enemy = col.GetComponent<EnemyBase>();
+        if (isFree || enemy == null || enemy.curHp <= 0f) return;
+        enemy.Damage_Physical(power, punch);
+        if (fx_type != PooledObjectType.None) GM.pool.Instantiate_FX(fx_type, transform.position);
+        GM.SM.PlaySound(sound_id);
+        Despawn();
+    }
+
+    private void delay()
+    {
+        GM.pool.AddToPool(gameObject);
     }
 
     public void OnObjectDespawn()

@@ -21,7 +21,7 @@ public partial class BulletEn7 : MonoBehaviour
 		}
 		// Moves 20 units per second and stops while the game time scale is near zero, for example
 		// during a pause.
-		this.bulletTransform.position += ((gl.gameTimeScale <= 0.001f) ? Vector3.zero : (this.direction * 20f * Time.fixedDeltaTime));
+		this.bulletTransform.position += ((Time.timeScale <= 0.001f) ? Vector3.zero : (this.direction * 20f * Time.fixedDeltaTime));
 		this.Free();
 	}
 
@@ -41,11 +41,11 @@ public partial class BulletEn7 : MonoBehaviour
 			}
 			else if (!this.GM.isBossLine)
 			{
-				this.GM.Damage_Player((float)this.power);
+				this.player.Damage_Physical((float)this.power, 0f);
 			}
 			else
 			{
-				this.GM.BossAttack((float)this.power);
+				this.player.Damage_Physical((float)this.power, 0f);
 			}
 			this.Free();
 		}

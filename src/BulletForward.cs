@@ -21,7 +21,7 @@ public partial class BulletForward : MonoBehaviour
 		{
 			return;
 		}
-		this.pos.x = this.pos.x + ((gl.gameTimeScale <= 0.001f) ? 0f : (this.speedX * Time.fixedDeltaTime));
+		this.pos.x = this.pos.x + ((Time.timeScale <= 0.001f) ? 0f : (this.speedX * Time.fixedDeltaTime));
 		base.transform.position = this.pos;
 		// Beyond 25 units from the origin it plays the effect and deactivates; it is moved 5 units
 		// aside rather than pooled.
@@ -50,7 +50,7 @@ public partial class BulletForward : MonoBehaviour
 			}
 			else
 			{
-				this.GM.Damage_Player((float)this.power);
+				this.player.Damage_Physical((float)this.power, 0f);
 			}
 			if (this.fx_type != PooledObjectType.None)
 			{

@@ -33,15 +33,65 @@ public class CraftPanel : MonoBehaviour
 		this.Sort();
 	}
 
+	/// <summary>
+	/// Rebuilds the board from arr: one cell for each filled slot, seven to a row.
+	/// </summary>
 	public void Sort()
 	{
+		for (int i = 0; i < this.cellArr.Length; i++)
+		{
+			UnityEngine.Object.Destroy(this.cellArr[i]);
+			this.cellArr[i] = null;
+			if (i < this.arr.Length && this.arr[i] > 0)
+			{
+				this.cellArr[i] = UnityEngine.Object.Instantiate<GameObject>(this.cellprefab);
+				this.cellArr[i].transform.SetParent(base.transform, false);
+				this.cellArr[i].transform.localPosition = new Vector3((float)(i % 7) * 1.2f, (float)(-(float)(i / 7)) * 1.2f, 0f);
+				Cell component = this.cellArr[i].GetComponent<Cell>();
+				component.Init(i, this.arr[i], this.type);
+				component.change_image();
+			}
+		}
+		this.CheckTutorialHand();
 	}
 
 	public void ChangeHandDirection()
 	{
+		Vector3 vector = this.firstVec3;
+		this.firstVec3 = this.secondVec3;
+		this.secondVec3 = vector;
+		this.hand.transform.position = this.firstVec3;
 	}
 
+	/// <summary>
+	/// While two equal items could make an item never crafted before, a hand points from one to
+	/// the other.
+	/// </summary>
 	public void CheckTutorialHand()
 	{
+		for (int i = 0; i < this.cellArr.Length; i++)
+		{
+			for (int j = i + 1; j < this.cellArr.Length; j++)
+			{
+				if (this.cellArr[i] != null && this.cellArr[j] != null && this.arr[i] == this.arr[j] && PlayerPrefs.GetInt("tutorial_" + this.type + (this.arr[i] + 1)) == 0)
+				{
+					this.firstVec3 = this.cellArr[i].transform.position;
+					this.secondVec3 = this.cellArr[j].transform.position;
+					if (!this.isHand)
+					{
+						this.hand = UnityEngine.Object.Instantiate<GameObject>(this.handPrefab);
+						this.isHand = true;
+						base.InvokeRepeating("ChangeHandDirection", 0f, 1f);
+					}
+					return;
+				}
+			}
+		}
+		if (this.isHand)
+		{
+			base.CancelInvoke("ChangeHandDirection");
+			UnityEngine.Object.Destroy(this.hand);
+			this.isHand = false;
+		}
 	}
 }

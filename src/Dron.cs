@@ -22,16 +22,16 @@ public class Dron : MonoBehaviour
     {
         power = powerA;
         numShot = 0;
-        GM = GameManager.GM;
+        GM = GameManager.instance;
         ampletuda = 0.3f;
         state = 1;
-        target = new Vector3(GM.BossPlayer.transform.position.x, GM.BossPlayer.transform.position.y + 0.35f, GM.BossPlayer.transform.position.z);
+        target = new Vector3(GM.player.transform.position.x, GM.player.transform.position.y + 0.35f, GM.player.transform.position.z);
     }
 
     private void FixedUpdate()
     {
         if (state == 1) {
-            target = new Vector3(GM.BossPlayer.transform.position.x, GM.BossPlayer.transform.position.y+0.35f, GM.BossPlayer.transform.position.z);
+            target = new Vector3(GM.player.transform.position.x, GM.player.transform.position.y+0.35f, GM.player.transform.position.z);
             pos = Vector3.Lerp(pos, target, Time.deltaTime);
             posY = Mathf.Sin(ang) * ampletuda;
             ang += 0.05f;
@@ -39,7 +39,7 @@ public class Dron : MonoBehaviour
         }
         if (state == 2) {
             pos = Vector3.Lerp(pos, target, Time.deltaTime * 2);
-            Vector3 dir = transform.position - GM.BossPlayer.transform.position;
+            Vector3 dir = transform.position - GM.player.transform.position;
             mangle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
             if (mangle > 80) mangle -= 180;
             if (mangle < -80) mangle += 180;
@@ -56,28 +56,28 @@ public class Dron : MonoBehaviour
 
     IEnumerator Shooting()
     {
-        if (GM.BossPlayer != null) {            
+        if (GM.player != null) {            
             posY = Mathf.Sin(ang) * ampletuda;
             ang += 0.05f;
 
             for (int i = 0; i < 3; i++) {
-                target = new Vector3(GM.BossPlayer.transform.position.x, GM.BossPlayer.transform.position.y + 0.35f, GM.BossPlayer.transform.position.z);
+                target = new Vector3(GM.player.transform.position.x, GM.player.transform.position.y + 0.35f, GM.player.transform.position.z);
                 gunAnimation.Rebind();
                 gunAnimation.SetTrigger("fire");
                 pos = Vector3.Lerp(pos, target, Time.deltaTime * 2);
                 transform.position = new Vector3(pos.x, pos.y + posY, pos.z);
-                Vector3 dir = transform.position - GM.BossPlayer.transform.position;
+                Vector3 dir = transform.position - GM.player.transform.position;
                 mangle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
                 if (mangle > 80) mangle -= 180;
                 if (mangle < -80) mangle += 180;
                 gun.transform.rotation = Quaternion.AngleAxis(-mangle + 180, Vector3.forward);
                 yield return new WaitForSeconds(0.3f);
                 GameObject go = Instantiate(bulletPrefab, shotPoint.position, Quaternion.identity);
-                go.GetComponent<DronBullet>().Init(shotPoint.position, GM.BossPlayer.transform.position, power, gun.rotation.eulerAngles);
+                go.GetComponent<DronBullet>().Init(shotPoint.position, GM.player.transform.position, power, gun.rotation.eulerAngles);
             }
             yield return new WaitForSeconds(0.3f);
-            if (GM.BossPlayer != null) {
-                target = new Vector3(GM.BossPlayer.transform.position.x, GM.BossPlayer.transform.position.y + 0.35f, GM.BossPlayer.transform.position.z);
+            if (GM.player != null) {
+                target = new Vector3(GM.player.transform.position.x, GM.player.transform.position.y + 0.35f, GM.player.transform.position.z);
                 pos = Vector3.Lerp(pos, target, Time.deltaTime * 2);
                 transform.position = new Vector3(pos.x, pos.y + posY, pos.z);
             }
@@ -88,6 +88,6 @@ public class Dron : MonoBehaviour
 
     void Free()
     {
-        GameManager.GM.Despawn(gameObject);
+        GameManager.instance.pool.AddToPool(gameObject);
     }
 }

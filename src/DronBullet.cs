@@ -41,7 +41,7 @@ public class DronBullet : MonoBehaviour
         {
             if (coll.tag == "Player")
             {
-                GameManager.GM.PlayerGetDamage(power);
+                GameManager.instance.player.Damage_Physical(power, 0f);
                 Free();
             }
         }
@@ -49,7 +49,7 @@ public class DronBullet : MonoBehaviour
 
     void Free()
     {
-        GameManager.GM.Despawn(gameObject);
+        GameManager.instance.pool.AddToPool(gameObject);
     }
 
 }

@@ -17,7 +17,7 @@ public class En_14 : EnemyBase
 		state = string.Empty;
 		animator.enabled = true;
 		ps.gameObject.SetActive(false);
-		SoundManager.Sound.PlaySFX("SFX_Orb", "EN");
+		SoundManager.instance.PlaySound("SFX_Orb");
 		base.Free();
 	}
 
@@ -38,7 +38,7 @@ public class En_14 : EnemyBase
 				{
 					if (c == 'S')
 					{
-						bool flag = InGameManager.Instance.findPlayerDis(transform) < 10f;
+						bool flag = GameManager.instance.findPlayerDis(transform) < 10f;
 						if (flag)
 						{
 							StartCoroutine(AttackFire());
@@ -55,7 +55,7 @@ public class En_14 : EnemyBase
 						isLeft = false;
 					}
 					yield return new WaitForSeconds(0.7f);
-					InGameManager.Instance.player.hitDamage(transform.position, -1, 5);
+					GameManager.instance.player.Damage_Physical(5f, 0f);
 				}
 			}
 			yield return null;
@@ -67,10 +67,10 @@ public class En_14 : EnemyBase
 		// Fires six shots 0.2 s apart, with no wait after the last one.
 		for (int i = 0; i < 6; i++)
 		{
-			SoundManager.Sound.PlaySFX("FX_EnergyShot2", "EN");
-			GameObject bullet = FixedObjectPool.get(bulletPrefab);
+			SoundManager.instance.PlaySound("FX_EnergyShot2");
+			GameObject bullet = Instantiate(bulletPrefab);
 			bullet.transform.position = shotPoint.position;
-			bullet.GetComponent<EnemyProjectile>().Init(damage, (InGameManager.Instance.player.transform.position - shotPoint.transform.position).normalized);
+			bullet.GetComponent<BulletEn7>().Init(shotPoint.position, power);
 			if (i < 5)
 			{
 				yield return new WaitForSeconds(0.2f);
@@ -81,4 +81,10 @@ public class En_14 : EnemyBase
 	public GameObject door;
 
 	public ParticleSystem ps;
+
+	public GameObject bulletPrefab;
+
+	public Transform shotPoint;
+
+	private string state;
 }

@@ -34,8 +34,8 @@ public class En_16 : Enemy_Shooter_2
 				{
 					if (c == 'F')
 					{
-						SoundManager.Sound.PlaySFX("SFX_AirShooter2");
-						GameObject bullet = FixedObjectPool.get(bulletPrefab);
+						SoundManager.instance.PlaySound("SFX_AirShooter2");
+						GameObject bullet = Instantiate(bulletPrefab);
 						// The shot is parented to this enemy at local zero, so it moves with the
 						// enemy and takes local scale 1 × 0.7.
 						bullet.transform.parent = transform;
@@ -60,7 +60,7 @@ public class En_16 : Enemy_Shooter_2
 				else
 				{
 					animator.Play("Attack");
-					SoundManager.Sound.PlaySFX("SFX_BossShoutCharging");
+					SoundManager.instance.PlaySound("SFX_BossShoutCharging");
 					gun.GetComponent<Animator>().Play("Attack");
 					yield return new WaitForSeconds(1f);
 				}
@@ -87,11 +87,10 @@ public class En_16 : Enemy_Shooter_2
 	public override void Attack()
 	{
 		Quaternion rotation = Quaternion.Euler(0f, 0f, 0f);
-		GameObject gameObject = FixedObjectPool.get(bulletPrefab);
+		GameObject gameObject = Instantiate(bulletPrefab);
 		gameObject.transform.position = shotPoint.position;
 		gameObject.transform.rotation = rotation;
-		// Shoots straight left rather than at the player.
-		gameObject.GetComponent<EnemyProjectile>().Init(damage, Vector2.left);
+		gameObject.GetComponent<BulletEn7>().Init(shotPoint.position, power);
 	}
 
 	private float timer = 3f;
@@ -103,4 +102,6 @@ public class En_16 : Enemy_Shooter_2
 	public GameObject door;
 
 	public GameObject gun;
+
+	public EnHp weaponHpBar;
 }

@@ -29,11 +29,11 @@ public class En_9 : Enemy_Shooter
 				{
 					if (c == 'F')
 					{
-						bool flag = InGameManager.Instance.findPlayerDis(transform) < 20f;
+						bool flag = GameManager.instance.findPlayerDis(transform) < 20f;
 						if (flag)
 						{
-							SoundManager.Sound.PlaySFX("SFX_AirShooter2");
-							GameObject bullet = FixedObjectPool.get(bulletPrefab);
+							SoundManager.instance.PlaySound("SFX_AirShooter2");
+							GameObject bullet = Instantiate(bulletPrefab);
 							// The shot is parented at local zero with scale 0.6 × 0.4 × 2, so it
 							// moves with the enemy.
 							bullet.transform.parent = transform;
@@ -59,7 +59,7 @@ public class En_9 : Enemy_Shooter
 				else
 				{
 					animator.Play("Attack");
-					SoundManager.Sound.PlaySFX("SFX_BossShoutCharging");
+					SoundManager.instance.PlaySound("SFX_BossShoutCharging");
 					yield return new WaitForSeconds(1f);
 				}
 			}
@@ -82,14 +82,15 @@ public class En_9 : Enemy_Shooter
 	public override void Attack()
 	{
 		Quaternion rotation = Quaternion.Euler(0f, 0f, 0f);
-		GameObject gameObject = FixedObjectPool.get(bulletPrefab);
+		GameObject gameObject = Instantiate(bulletPrefab);
 		gameObject.transform.position = shotPoint.position;
 		gameObject.transform.rotation = rotation;
-		// Always shoots left, whatever the player's position.
-		gameObject.GetComponent<EnemyProjectile>().Init(damage, Vector2.left);
+		gameObject.GetComponent<BulletEn7>().Init(shotPoint.position, power);
 	}
 
 	private float timer = 3f;
 
 	private int num;
+
+	private string state;
 }

@@ -28,16 +28,16 @@ public partial class EnemyBase : MonoBehaviour
 
 	public virtual void UpdateData()
 	{
-		this.maxHp = (float)gl.EnemyList[this.enemyId].life;
-		this.attackTime = gl.EnemyList[this.enemyId].attackTime;
-		this.power = gl.EnemyList[this.enemyId].power;
+		this.maxHp = (float)this.GM.EnStat[this.enemyId]["life"];
+		this.attackTime = this.GM.EnStat[this.enemyId]["attackTime"];
+		this.power = this.GM.EnStat[this.enemyId]["power"];
 		this.layName = "TAKE 00" + UnityEngine.Random.Range(1, 10);
 		this.attackDistanse = (float)UnityEngine.Random.Range(75, 90);
 		// Experience range grows with id: id 2 gives 10 to 14, since the upper bound of the
 		// integer Range is excluded.
 		this.exp = UnityEngine.Random.Range(5 * this.enemyId, 5 * (this.enemyId + 1));
 		this.coins = (int)((float)((this.enemyId + 1) * 50) * gl.isPremiumMult);
-		this.numSound = gl.EnemyList[this.enemyId].numSound;
+		this.numSound = this.GM.EnStat[this.enemyId]["numSound"];
 		this.isFree = false;
 	}
 
@@ -50,7 +50,11 @@ public partial class EnemyBase : MonoBehaviour
 
 	public void DethEffect()
 	{
-		this.GM.Instantiate_FX(PooledObjectType.DestroyEnemy, new Vector3(base.transform.position.x - 1f, base.transform.position.y, 0f));
+		this.pool.Instantiate_FX(PooledObjectType.DestroyEnemy, new Vector3(base.transform.position.x - 1f, base.transform.position.y, 0f));
+		for (int i = 0; i < 3; i++)
+		{
+			this.pool.Instantiate_FX(PooledObjectType.Scrap, base.transform.position).GetComponent<Scrap>().Init(base.transform.position.y, this.layName, this.colorArr[this.numColor]);
+		}
 	}
 
 	public virtual void Damage_Physical(float n, float punch)
@@ -65,7 +69,7 @@ public partial class EnemyBase : MonoBehaviour
 			this.curHp = num;
 			if (this.hpLine != null)
 			{
-				this.hpLine.SetNewVal(this.curHp / this.maxHp);
+				this.hpLine.UpdateHp(this.curHp / this.maxHp);
 			}
 		}
 		else
@@ -73,10 +77,13 @@ public partial class EnemyBase : MonoBehaviour
 			this.curHp = 0f;
 			if (this.hpLine != null)
 			{
-				this.hpLine.SetNewVal(this.curHp / this.maxHp);
+				this.hpLine.UpdateHp(this.curHp / this.maxHp);
 			}
 			this.Stop();
 			this.DethEffect();
+			this.GM.newScrap += this.coins;
+			this.GM.kills++;
+			this.GM.LM.UpdateKills(this.GM.kills);
 			if (this.animator != null)
 			{
 				this.animator.SetBool("deth", true);
@@ -87,14 +94,14 @@ public partial class EnemyBase : MonoBehaviour
 			}
 			else
 			{
-				AudioManager.Play("SoundDie", 0f);
+				SoundManager.instance.PlaySound("SoundDie");
 			}
 			// Killing any enemy on the furthest line unlocks the next one once, like the bosses
 			// do.
-			bool flag = PlayerPrefs.GetInt("max_l") <= gl.curLine;
+			bool flag = PlayerPrefs.GetInt("max_l") <= this.GM.curLevel;
 			if (flag)
 			{
-				PlayerPrefs.SetInt("max_l", gl.curLine + 1);
+				PlayerPrefs.SetInt("max_l", this.GM.curLevel + 1);
 				gl.ShowJollyEffectPlease = true;
 				gl.extraLife = true;
 				HC.extraLifeReady++;
@@ -103,7 +110,7 @@ public partial class EnemyBase : MonoBehaviour
 		// Damage numbers appear only while the gun is in its normal state.
 		if (gl.gunState == GLGunState.Normal)
 		{
-			this.DamageNumber(n);
+			this.GM.DamageNumber(n, base.transform);
 		}
 	}
 
@@ -155,7 +162,7 @@ public partial class EnemyBase : MonoBehaviour
 		this.curHp = this.maxHp + this.GM.curMaxHp_UpGrade_1;
 		if (this.hpLine != null)
 		{
-			this.hpLine.SetNewVal(this.curHp / this.maxHp);
+			this.hpLine.UpdateHp(this.curHp / this.maxHp);
 		}
 		this.animator.SetBool("deth", false);
 		base.StartCoroutine(this.Wait_Activation());
@@ -163,7 +170,7 @@ public partial class EnemyBase : MonoBehaviour
 
 	public virtual void SoundDie()
 	{
-		this.GM.Play_Enemy_Sound(this.numSound + 1);
+		this.GM.SM.PlaySound(this.numSound + 1);
 	}
 
 	public virtual void Stop()

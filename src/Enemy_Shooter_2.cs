@@ -7,21 +7,21 @@ public class Enemy_Shooter_2 : EnemyBase
 		Quaternion rotation = Quaternion.Euler(0f, 0f, 0f);
 		// Turns only when the player is on the other side. With an equal x, the current facing is
 		// kept.
-		if (InGameManager.Instance.player.transform.position.x - base.transform.position.x > 0f && isLeft)
+		if (GameManager.instance.player.transform.position.x - base.transform.position.x > 0f && isLeft)
 		{
 			base.StartCoroutine(Flip());
 			isLeft = false;
 		}
-		else if (InGameManager.Instance.player.transform.position.x - base.transform.position.x < 0f && !isLeft)
+		else if (GameManager.instance.player.transform.position.x - base.transform.position.x < 0f && !isLeft)
 		{
 			base.StartCoroutine(Flip());
 			isLeft = true;
 		}
-		GameObject gameObject = FixedObjectPool.get(bulletPrefab);
+		GameObject gameObject = Instantiate(bulletPrefab);
 		gameObject.transform.position = shotPoint.position;
 		gameObject.transform.rotation = rotation;
 		// The direction is fixed at firing time, as the unit vector from the muzzle to the player.
-		gameObject.GetComponent<EnemyProjectile>().Init(damage, (InGameManager.Instance.player.transform.position - shotPoint.transform.position).normalized);
+		gameObject.GetComponent<BulletEn7>().Init(shotPoint.position, power);
 	}
 
 	public GameObject bulletPrefab;

@@ -13,11 +13,20 @@ public class FinalDino : MonoBehaviour
 
     private void Start()
     {
+        GM = GameManager.instance;
+        animator = GetComponent<Animator>();
+        radar.SetActive(GM.isRadar > 0);
+    }
+    public void RunStart()
+    {
+        animator.Play("Run");
     }
     public void Stop()
     {
+        animator.Play("Idle");
     }
     public void StopAnimation()
     {
+        animator.enabled = false;
     }
 }

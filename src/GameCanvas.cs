@@ -1,3 +1,4 @@
+using DG.Tweening;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -6,22 +7,37 @@ public class GameCanvas : MonoBehaviour
 {
 	private void Awake()
 	{
+		this.message.SetActive(false);
 	}
 
 	public void NewMessage(string txt)
 	{
+		this.txt_message.text = txt;
+		this.message.SetActive(true);
 	}
 
 	public void CloseMessage()
 	{
+		this.message.SetActive(false);
 	}
 
+	/// <summary>
+	/// The dark back starts opaque and fades away over time, then stops covering the screen.
+	/// </summary>
 	public void Back_Emergence(float time)
 	{
+		this.back.gameObject.SetActive(true);
+		this.back.color = Color.black;
+		DOTween.To(() => this.back.color, delegate(Color x)
+		{
+			this.back.color = x;
+		}, new Color(0f, 0f, 0f, 0f), time);
+		base.Invoke("End", time);
 	}
 
 	private void End()
 	{
+		this.back.gameObject.SetActive(false);
 	}
 
 	/// <summary>

@@ -42,7 +42,7 @@ public class Garpun : MonoBehaviour
     {
         if (col.gameObject.tag == "Player" && state == 1)
         {
-            GameManager.GM.PlayerGetDamage(power);
+            GameManager.instance.player.Damage_Physical(power, 0f);
         }
         if (col.gameObject.tag == "PistonBottom" && state == 1)
         {
@@ -67,7 +67,7 @@ public class Garpun : MonoBehaviour
             if (numShot > 10)
             {
                 numShot = -20;
-                Instantiate(GameManager.GM.garpunMask, new Vector3(transform.position.x, transform.position.y+8f, transform.position.z), Quaternion.Euler(0, 0, 0));
+                Instantiate(GameManager.instance.garpunMask, new Vector3(transform.position.x, transform.position.y+8f, transform.position.z), Quaternion.Euler(0, 0, 0));
                 state = 3;
                 mask.SetActive(true);
             }

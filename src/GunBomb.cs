@@ -24,7 +24,7 @@ public class GunBomb : MonoBehaviour, IPooledObject
     {
         power = mpower;
         posVec3 = transform.position;
-        QuickMathV3.Direction(start, finish, out dx, out c);
+        QuickMath.Direction(start, finish, out dx, out c);
         QuickMath.Line(start, finish, out a, out b);
         posVec3 = transform.position + new Vector3(dx, a, 0);
         transform.position = posVec3;
@@ -55,7 +55,7 @@ public class GunBomb : MonoBehaviour, IPooledObject
             col.OverlapCollider(contactFilter, colliders);
             if (Play.IsPlayerIn(colliders) < 20)
             {
-                colliders[0].gameObject.GetComponent<Player>().GetDamage(power);
+                colliders[Play.IsPlayerIn(colliders)].gameObject.GetComponent<Player>().Damage_Physical(power, 0f);
             }
         }
         timer += Time.deltaTime;
@@ -69,6 +69,6 @@ public class GunBomb : MonoBehaviour, IPooledObject
 
     public void Despawn()
     {
-        gameObject.GetComponent<PoolObject>().ReturnToPool();
+        ObjectPooler.instance.AddToPool(gameObject);
     }
 }

@@ -13,5 +13,7 @@ public class HpBar : MonoBehaviour
     /// </summary>
     public void UpdateHp(float n, string t)
     {
+        hpLine.fillAmount = n;
+        txt.text = t;
     }
 }

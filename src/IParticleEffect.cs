@@ -21,9 +21,13 @@ public class IParticleEffect : MonoBehaviour, IPooledObject
     {
     }
 
+    /// <summary>
+    /// Replays the effect, which returns to the pool once its timer has run out.
+    /// </summary>
     public void OnObjectSpawn()
     {
-
+        foreach (ParticleSystem ps in GetComponentsInChildren<ParticleSystem>()) ps.Play();
+        Invoke("Despawn", timer);
     }
 
    
@@ -36,5 +40,6 @@ public class IParticleEffect : MonoBehaviour, IPooledObject
 
     public void Despawn()
     {
+        ObjectPooler.instance.AddToPool(gameObject);
     }
 }

@@ -23,6 +23,7 @@ public class LastBattle : LevelManager
 
     public override void InitKills()
     {
+        UpdateKills(0);
     }
 
     /// <summary>
@@ -30,5 +31,6 @@ public class LastBattle : LevelManager
     /// </summary>
     public override void UpdateKills(int n)
     {
+        txt_kills.text = n.ToString();
     }
 }

@@ -9,7 +9,7 @@ public partial class LevelManager : MonoBehaviour
 	{
 		this.pos = new Vector3(-3f, 0f, -0.5f);
 		this.GM = GameManager.instance;
-		this.backGround.backDark.transform.localScale = new Vector3(1f, 1f, 1f);
+		this.back.transform.localScale = new Vector3(1f, 1f, 1f);
 		this.pauseScreen.transform.localScale = new Vector3(0f, 0f, 1f);
 		this.reportScreen.transform.localScale = new Vector3(0f, 0f, 1f);
 		GameManager instance = GameManager.instance;
@@ -41,7 +41,7 @@ public partial class LevelManager : MonoBehaviour
 	public void Init_Loot()
 	{
 		// A missing MAX_LOOT_LEVEL key reads as 0, so any stage above 0 rerolls.
-		if (this.GM.stageNum > PlayerPrefs.GetInt("MAX_LOOT_LEVEL") || !PlayerPrefs.HasKey("SAVE_LOOT" + this.level_id))
+		if (this.GM.curStage > PlayerPrefs.GetInt("MAX_LOOT_LEVEL") || !PlayerPrefs.HasKey("SAVE_LOOT" + this.level_id))
 		{
 			bool flag = true;
 			int i = 0;
@@ -115,7 +115,7 @@ public partial class LevelManager : MonoBehaviour
 			}
 			// Range(0, 2) adds 0 or 1, so this fires when stageNum equals MAX_LOOT_LEVEL + 1, or
 			// MAX_LOOT_LEVEL itself on a lucky roll.
-			if (this.GM.stageNum + UnityEngine.Random.Range(0, 2) == PlayerPrefs.GetInt("MAX_LOOT_LEVEL") + 1)
+			if (this.GM.curStage + UnityEngine.Random.Range(0, 2) == PlayerPrefs.GetInt("MAX_LOOT_LEVEL") + 1)
 			{
 				bool flag3 = true;
 				int num3 = this.loot_arr[4];
@@ -143,7 +143,7 @@ public partial class LevelManager : MonoBehaviour
 			}
 			// Saves before the stage-1 rolls below; only the first of them saves again.
 			this.SaveLoot(this.level_id, this.loot_arr);
-			if (this.GM.stageNum == 1 && UnityEngine.Random.Range(0, 2) == 1)
+			if (this.GM.curStage == 1 && UnityEngine.Random.Range(0, 2) == 1)
 			{
 				bool flag4 = true;
 				int num3 = UnityEngine.Random.Range(0, 34);
@@ -152,7 +152,7 @@ public partial class LevelManager : MonoBehaviour
 				while (flag4)
 				{
 					num3 = UnityEngine.Random.Range(0, 34);
-					if (!PlayerData.instance.CheckCatalog(num3))
+					if (!this.GM.CheckCatalog(num3))
 					{
 						flag4 = false;
 					}
@@ -162,14 +162,14 @@ public partial class LevelManager : MonoBehaviour
 				this.SaveLoot(this.level_id, this.loot_arr);
 			}
 			// Rolls separately from the roll above, so both, one, or neither may apply on stage 1.
-			if (GameManager.instance.stageNum == 1 && UnityEngine.Random.Range(0, 2) == 0)
+			if (GameManager.instance.curStage == 1 && UnityEngine.Random.Range(0, 2) == 0)
 			{
 				bool flag5 = true;
 				int num3 = UnityEngine.Random.Range(0, 34);
 				while (flag5)
 				{
 					num3 = UnityEngine.Random.Range(0, 34);
-					if (!PlayerData.instance.CheckCatalog(num3))
+					if (!this.GM.CheckCatalog(num3))
 					{
 						flag5 = false;
 					}
@@ -187,11 +187,11 @@ public partial class LevelManager : MonoBehaviour
 				// 0 uses columns 2 and 3.
 				if (this.arrType[l] == 0)
 				{
-					this.loot_arr[l] = GameManager.instance.loot[PlayerPrefs.GetInt("SAVE_LOOT" + this.level_id), 2 * l + 2];
+					this.loot_arr[l] = GameManager.instance.loot_boxesArr[PlayerPrefs.GetInt("SAVE_LOOT" + this.level_id), 2 * l + 2];
 				}
 				else
 				{
-					this.loot_arr[l] = GameManager.instance.loot[PlayerPrefs.GetInt("SAVE_LOOT" + this.level_id), 2 * l + 3];
+					this.loot_arr[l] = GameManager.instance.loot_boxesArr[PlayerPrefs.GetInt("SAVE_LOOT" + this.level_id), 2 * l + 3];
 				}
 				this.prefabsArr[l + 2].GetComponent<Loot>().level_id = this.loot_arr[l];
 				this.prefabsArr[l + 2].GetComponent<Loot>().type = this.arrType[l];
@@ -219,7 +219,7 @@ public partial class LevelManager : MonoBehaviour
 	{
 		this.isPauseAvaliable = false;
 		GameManager.instance.SaveData();
-		this.backGround.backDark.transform.localScale = new Vector3(0f, 0f, 1f);
+		this.back.transform.localScale = new Vector3(0f, 0f, 1f);
 		this.pauseScreen.transform.localScale = new Vector3(0f, 0f, 1f);
 		Time.timeScale = 1f;
 	}
@@ -228,8 +228,8 @@ public partial class LevelManager : MonoBehaviour
 	{
 		this.isResult = true;
 		this.reportScreen.transform.localScale = new Vector3(1f, 1f, 1f);
-		this.reportScreen.UpdateData();
-		PlayerData.instance.GetExpa();
+		this.reportScreen.Init(this.isExrtra);
+		this.GM.GetExpa();
 		GameManager.instance.SaveData();
 		// Time stops only after the report is filled in and the data saved.
 		Time.timeScale = 0f;
@@ -246,14 +246,22 @@ public partial class LevelManager : MonoBehaviour
 	{
 		// Each created id adds 100 / maxCreateId percent; with maxCreateId 20 and curCreateId 5,
 		// that is 25.
-		this.progress.DownHp(100f / (float)this.maxCreateId * (float)this.curCreateId, 100f / (float)this.maxCreateId);
+		this.progress.UpdateLine(100f / (float)this.maxCreateId * (float)this.curCreateId);
 	}
 
 	public void GenerationLevel()
 	{
-		this.state = GameManager.instance.states[GameManager.instance.curLevelNum];
+		this.state = GameManager.instance.states[GameManager.instance.curLevel];
 		this.level_id = GameManager.instance.levels[GameManager.instance.curMap].mapGroup;
 		this.maxNumStage = GameManager.instance.levels[GameManager.instance.curMap].maxStageNum;
+		GameManager.instance.curStage = 1;
+		this.SelectMap();
+		this.InitProgressLine();
+		this.InitKills();
+		this.arrType = new int[18];
+		this.loot_arr = new int[GameManager.instance.levels.Length];
+		this.Init_Loot();
+		this.prefabsArr[1].GetComponent<Batial>().Init();
 	}
 
 	[HideInInspector]

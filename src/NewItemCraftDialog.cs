@@ -9,7 +9,7 @@ public class NewItemCraftDialog : MonoBehaviour
 
 	public void Init(string type, int id, bool isNew)
 	{
-		this.GM = GameManager.GM;
+		this.GM = GameManager.instance;
 		// id indexes clorArr directly, so clorArr needs more than id entries or this throws.
 		this.newTxt.color = this.clorArr[id];
 		this.line.color = this.clorArr[id];
@@ -28,7 +28,7 @@ public class NewItemCraftDialog : MonoBehaviour
 		// Types other than the five listed keep whatever icon the prefab already has.
 		if (type == "skill")
 		{
-			this.icon.sprite = this.GM.res.getSprite("Menu/skill/skill_" + Game.instance.indexToSkill(id));
+			this.icon.sprite = this.GM.res.getSprite("Menu/skill/skill_" + this.GM.indexToSkill(id));
 		}
 		else if (type == "dinoHelmet")
 		{

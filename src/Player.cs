@@ -25,14 +25,14 @@ public class Player : MonoBehaviour
 		}
 		else if (this.GM.accessoryLevel == 0)
 		{
-			PlayerData.instance.PickAccessory(this.GM.accessoryType);
+			this.GM.PickAccessory(this.GM.accessoryType);
 		}
 		// Base HP of 170; hp 2 with levelHp 1 and no accessory gives 180.
 		this.maxHp = (this.curHp = 170f + (float)this.GM.hp * 5f * this.GM.levelHp + (float)accessoryHp * 5f * this.GM.accessoryLevel);
-		this.bitePower = 5 + this.GM.punch + accessoryPunch;
-		this.punchPower = 25 + this.GM.punch * 3 + accessoryPunch * 3;
+		this.bitePower = 5 + this.GM.stat_punch + accessoryPunch;
+		this.punchPower = 25 + this.GM.stat_punch * 3 + accessoryPunch * 3;
 		// Starts at 85 percent speed; MoveForvard restores full GM.speedX once the clip ends.
-		this.speedX = this.GM.speedX * 0.85f;
+		this.speedX = this.GM.stat_speed * 0.85f;
 		// Each weapon level cuts punchSpeed by 5 percent of the base: level 4 gives 0.3 / 1.2 =
 		// 0.25.
 		float num = 1f + 0.05f * (float)this.GM.curWeaponLevel;
@@ -42,9 +42,9 @@ public class Player : MonoBehaviour
 		this.curHp += (float)(num2 + num3);
 		this.maxHp += (float)(num2 + num3);
 		this.punchSpeed = 0.3f / num;
-		this.helmet.sprite = this.pool.useItems("helmet", this.GM.curHelmet);
-		this.jaw.sprite = this.pool.useItems("jaw", this.GM.curAnt);
-		this.armor.sprite = this.pool.useItems("armor", this.GM.curArmor);
+		this.helmet.sprite = this.pool.useItems("helmet", this.GM.helmet_id);
+		this.jaw.sprite = this.pool.useItems("jaw", this.GM.stat_jaw);
+		this.armor.sprite = this.pool.useItems("armor", this.GM.armor_id);
 		this.colliders = base.gameObject.GetComponents<BoxCollider2D>();
 		for (int i = 0; i < this.colliders.Length; i++)
 		{
@@ -54,7 +54,9 @@ public class Player : MonoBehaviour
 		// checks in FixedUpdate.
 		this.colliders[1].enabled = true;
 		this.GM.atackMulti = this.GM.levels[this.GM.curMap].atackMultiplier;
-		this.hpBar.SetHp(this.curHp / this.maxHp);
+		this.radar.SetActive(this.GM.isRadar > 0);
+		this.weapon.Init();
+		this.hpBar.UpdateHp(this.curHp / this.maxHp, this.curHp.ToString("0"));
 	}
 
 	public void Update()
@@ -98,7 +100,7 @@ public class Player : MonoBehaviour
 		if (this.animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 1f)
 		{
 			this.state = "Run";
-			this.speedX = this.GM.speedX;
+			this.speedX = this.GM.stat_speed;
 		}
 	}
 
@@ -118,7 +120,7 @@ public class Player : MonoBehaviour
 		this.isContactPunch = false;
 		this.isPunch = true;
 		// The green channel scales with curAnt: 17 gives 0.2, 0 gives pure red.
-		this.teethFX.startColor = new Color(1f, 0.2f * ((float)this.GM.curAnt / 17f), 0f, 1f);
+		this.teethFX.startColor = new Color(1f, 0.2f * ((float)this.GM.stat_jaw / 17f), 0f, 1f);
 	}
 
 	public void PunchAttack()
@@ -126,11 +128,11 @@ public class Player : MonoBehaviour
 		this.attackTime = Time.time;
 		// Weapon 0 waits 0.4 times punchSpeed, weapon 1 waits 0.25 times, every other weapon 0.125
 		// times.
-		if (this.GM.curWeapon == 0)
+		if (this.GM.weapon_id == 0)
 		{
 			this.attackDelay = 0.4f * this.punchSpeed;
 		}
-		else if (this.GM.curWeapon == 1)
+		else if (this.GM.weapon_id == 1)
 		{
 			this.attackDelay = 0.25f * this.punchSpeed;
 		}
@@ -151,8 +153,8 @@ public class Player : MonoBehaviour
 			this.colliders[i].enabled = false;
 		}
 		this.attackBox.enabled = false;
-		this.pos.x = this.GM.pos.x;
-		if (IAPManager.instance.isStore)
+		this.pos.x = this.GM.LM.pos.x;
+		if (this.GM.isStore)
 		{
 			LevelManager levelManager = UnityEngine.Object.FindObjectOfType<LevelManager>();
 			levelManager.isFollow = false;
@@ -169,7 +171,7 @@ public class Player : MonoBehaviour
 		{
 			// timeScale goes back to 1 before the ad and results; Results then sets it to 0.
 			Time.timeScale = 1f;
-			LoadSceneManger.instance.ShowAd();
+			Admob.instance.ShowAd();
 			UnityEngine.Object.FindObjectOfType<LevelManager>().Results();
 		}
 		this.state = "Dance";
@@ -199,11 +201,11 @@ public class Player : MonoBehaviour
 
 	public void StopGunSpell()
 	{
-		if (IAPManager.instance.isStore)
+		if (this.GM.isStore)
 		{
 			TutorAnimator.instance.AnimationTutor("GUN");
 		}
-		WeaponController.instance.ShootStart(true);
+		this.weapon.To_Normal_Attack();
 	}
 
 	public void Damage_Physical(float n, float punch)
@@ -216,20 +218,20 @@ public class Player : MonoBehaviour
 				// repeated hits until another state clears it.
 				this.GM.defAdd += punch;
 				this.curHp -= n - ((float)this.GM.defence * 0.05f * this.GM.levelDef + this.GM.defAdd);
-				this.hpBar.SetHp(this.curHp / this.maxHp);
+				this.hpBar.UpdateHp(this.curHp / this.maxHp, this.curHp.ToString("0"));
 			}
 			else
 			{
 				this.GM.defAdd = 0f;
 				// Outside these states damage is 1.5 times n and defAdd is cleared first.
 				this.curHp -= n * 1.5f - ((float)this.GM.defence * 0.05f * this.GM.levelDef + this.GM.defAdd);
-				this.hpBar.SetHp(this.curHp / this.maxHp);
+				this.hpBar.UpdateHp(this.curHp / this.maxHp, this.curHp.ToString("0"));
 			}
 			if (this.curHp <= 0f)
 			{
 				this.isDie = true;
 				this.state = "Idle";
-				this.hpBar.SetHp(this.curHp / this.maxHp);
+				this.hpBar.UpdateHp(this.curHp / this.maxHp, this.curHp.ToString("0"));
 				this.StopAnimation();
 				UnityEngine.Object.FindObjectOfType<LevelManager>().isFollow = false;
 				// On death every Animator in the scene is frozen, not only the player's.
@@ -245,6 +247,11 @@ public class Player : MonoBehaviour
 	public void ChangeState(string nextState)
 	{
 		this.state = nextState;
+	}
+
+	public void ResetShild()
+	{
+		gl.shildReady = 0;
 	}
 
 	private GameManager GM;

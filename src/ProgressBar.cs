@@ -23,7 +23,7 @@ public class ProgressBar : MonoBehaviour
     {
         // Clamps the target to 0..100: n=40 gives 40, n=150 gives 100, and a negative n passes
         // through unchanged.
-        maxP = (100 - (100 - (n <= 100 ? 100 - n : 100)));
+        maxP = (100 - (100 - (n <= 100 ? n : 100)));
         isMove = true;
     }
 

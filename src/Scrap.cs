@@ -114,6 +114,6 @@ public class Scrap : MonoBehaviour,IPooledObject
 
     public void Despawn()
     {
-        ObjectPoolManager.DespawnObject(gameObject);
+        ObjectPooler.instance.AddToPool(gameObject);
     }
 }

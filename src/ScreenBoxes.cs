@@ -30,11 +30,11 @@ public class ScreenBoxes : MonoBehaviour
 
     private void Awake()
     {
-        GM = GameManager.instanceGM;
+        GM = GameManager.instance;
 
         GM.gameState = GameState.getaward;
 
-        ObjectPoolManager.CreatePool(bonusItemPrefab,15,true,PooledObjectType.BonusPanel_BonusItem); 
+        ObjectPooler.instance.CreatePool(bonusItemPrefab,15,true,PooledObjectType.BonusPanel_BonusItem); 
 
         // Array length comes from the level's counts, while the loop below always writes indices
         // 0..9, so counts must be at least 10.
@@ -45,7 +45,7 @@ public class ScreenBoxes : MonoBehaviour
         int rnd = Random.Range(1,2);
         if(rnd == 1)
         {
-            SO.AddCurrency(SO.boxes[GM.level].currency);
+            GM.addKeys(SO.boxes[GM.level].currency);
         }
         else
         {
@@ -83,7 +83,7 @@ public class ScreenBoxes : MonoBehaviour
         {
             if(rnd == 1)
             {
-                txt_info.text = "You have been present " + GM.NextL(SO.boxes[GM.level].currency) + " crashes - Find and get gift!"; 
+                txt_info.text = "You have been present " + SO.boxes[GM.level].currency.PrettyValues() + " crashes - Find and get gift!"; 
             }
             else
             {
@@ -99,7 +99,7 @@ public class ScreenBoxes : MonoBehaviour
         {
             if(rnd == 1)
             {
-                txt_info.text = "You have been present " + GM.NextL(SO.boxes[GM.level].currency) + " crashes and " + SO.boxes[GM.level].awards[GM.newItemId - 1].title + " - Find and get gift!"; 
+                txt_info.text = "You have been present " + SO.boxes[GM.level].currency.PrettyValues() + " crashes and " + SO.boxes[GM.level].awards[GM.newItemId - 1].title + " - Find and get gift!"; 
             }
             else
             {
@@ -147,7 +147,7 @@ public class ScreenBoxes : MonoBehaviour
                 dialog.transform.DOScale(new Vector3(1.5f,1.5f,0.5f),0.3f);
                 dialog.transform.DOScale(new Vector3(1,1,1),0.3f).SetDelay(0.3f);
             });
-            SO.SaveAll();
+            GM.SaveData();
         }
     }
 
@@ -155,8 +155,8 @@ public class ScreenBoxes : MonoBehaviour
     {
         if(!isBlock){
             
-            GM.GoTo(ScreenName.Game);
-            SO.SaveAll();
+            GM.ChangeScreen(EScreen.Game);
+            GM.SaveData();
         }
     }
 
@@ -166,8 +166,8 @@ public class ScreenBoxes : MonoBehaviour
         btnOpen.SetActive(true);
         // With too few coins the dialog closes, the ad offer text is shown, and isBlock is cleared
         // so Move can run again.
-        if(SO.coin >= SO.boxes[GM.level].cost){
-            SO.AddCurrency(-SO.boxes[GM.level].cost);
+        if(GM.scrap >= SO.boxes[GM.level].cost){
+            GM.addKeys(-SO.boxes[GM.level].cost);
             StartCoroutine(OpenCoroutine());
         }
         else{
@@ -261,7 +261,7 @@ public class ScreenBoxes : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         if(SO.boxes[GM.level].currency > 0 && SO.boxes[GM.level].awards.Length == 0)
         {
-            txt_dialog.text = "Mining complete! You have been awarding " + GM.NextL(SO.boxes[GM.level].currency) + " crashes!";
+            txt_dialog.text = "Mining complete! You have been awarding " + SO.boxes[GM.level].currency.PrettyValues() + " crashes!";
         }
         else if(SO.boxes[GM.level].currency == 0 && SO.boxes[GM.level].awards.Length > 0)
         {
@@ -269,7 +269,7 @@ public class ScreenBoxes : MonoBehaviour
         } 
         else if(SO.boxes[GM.level].currency > 0 && SO.boxes[GM.level].awards.Length > 0)
         {
-            txt_dialog.text = "Mining complete! You have been awarding " + SO.boxes[GM.level].awards[GM.newItemId - 1].title + " and " + GM.NextL(SO.boxes[GM.level].currency) + " crashes!";
+            txt_dialog.text = "Mining complete! You have been awarding " + SO.boxes[GM.level].awards[GM.newItemId - 1].title + " and " + SO.boxes[GM.level].currency.PrettyValues() + " crashes!";
         }
         unlocker.StartAnim();
     }
@@ -281,13 +281,12 @@ public class ScreenBoxes : MonoBehaviour
         // Marks the award as owned; cid is 1-based and must stay within the level's awards.
         SO.boxes[GM.level].awards[cid - 1].status = 1;
 
-        SO.newItemID++;
+        GM.newItemId++;
 
         // Rebuilds this level's list of award item ids from scratch each time an item is saved.
         SO.awards4Box[GM.level] = new int[SO.boxes[GM.level].awards.Length];
         for(int i = 0; i < SO.boxes[GM.level].awards.Length; i++)
         {
-            GM.NextSo(i);
             SO.awards4Box[GM.level][i] = SO.boxes[GM.level].awards[i].itemId;
         }
     }

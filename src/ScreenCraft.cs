@@ -23,6 +23,10 @@ public class ScreenCraft : MonoBehaviour
 		// suffixed names.
 		this.ChangeImg();
 		this.Sort();
+		this.helmet_field.GetComponent<CraftPanel>().Init(this.GM.helmetArr, "helmet", this.local_posXY);
+		this.armor_field.GetComponent<CraftPanel>().Init(this.GM.armorArr, "armor", this.local_posXY);
+		this.weapon_field.GetComponent<CraftPanel>().Init(this.GM.weaponArr, "weapon", this.local_posXY);
+		this.dino.Init();
 		this.Open_Helmet();
 	}
 
@@ -36,7 +40,7 @@ public class ScreenCraft : MonoBehaviour
 	{
 		// Puts the game back into play before the menu objects are hidden.
 		this.GM.isPlayGame = true;
-		this.GM.isPause = false;
+		this.GM.pause = 0;
 		GameObject.FindWithTag("Canvas").transform.Find("MenuStructure/SettingGame").gameObject.SetActive(false);
 		this.dino.MenuClose();
 		base.gameObject.SetActive(false);
@@ -44,7 +48,7 @@ public class ScreenCraft : MonoBehaviour
 
 	public void Open_Helmet()
 	{
-		this.SM.Button();
+		this.SM.Click();
 		this.helmet_indic.SetActive(true);
 		this.armor_indic.SetActive(false);
 		this.weapon_indic.SetActive(false);
@@ -60,7 +64,7 @@ public class ScreenCraft : MonoBehaviour
 
 	public void Open_Armor()
 	{
-		this.SM.Button();
+		this.SM.Click();
 		this.helmet_indic.SetActive(false);
 		this.armor_indic.SetActive(true);
 		this.weapon_indic.SetActive(false);
@@ -74,7 +78,7 @@ public class ScreenCraft : MonoBehaviour
 
 	public void Open_Weapon()
 	{
-		this.SM.Button();
+		this.SM.Click();
 		this.helmet_indic.SetActive(false);
 		this.armor_indic.SetActive(false);
 		this.weapon_indic.SetActive(true);
@@ -95,7 +99,7 @@ public class ScreenCraft : MonoBehaviour
 		num = this.GM.DecToHex(id);
 		num--;
 		Debug.LogError(type + "_1_" + num.ToString());
-		this.craftDialog.Setup(type, id, isNew);
+		this.craftDialog.Init(type, id, isNew);
 		this.selectType = type;
 	}
 

@@ -9,14 +9,19 @@ public class ScreenCredits : MonoBehaviour
 {
 	public void Init()
 	{
+		this.GM = GameManager.instance;
+		base.gameObject.SetActive(true);
+		this.Translate();
 	}
 
 	public void Close()
 	{
+		base.gameObject.SetActive(false);
 	}
 
 	public void Open_Rate()
 	{
+		Application.OpenURL("market://details?id=com.examplestudio.toomba");
 	}
 
 	public void Open_More()
@@ -29,10 +34,23 @@ public class ScreenCredits : MonoBehaviour
 
 	public void Open_GooglePlay()
 	{
+		Application.OpenURL("market://details?id=com.examplestudio.toomba");
 	}
 
 	public void Translate()
 	{
+		if (PlayerPrefs.GetInt("language") > 0)
+		{
+			this.gameTxt.text = "GAME";
+			this.privateTxt.text = "PRIVACY POLICY";
+			this.rateTxt.text = "RATE US";
+			this.moreTxt.text = "MORE GAMES";
+			return;
+		}
+		this.gameTxt.text = "ИГРА";
+		this.privateTxt.text = "ПОЛИТИКА КОНФИДЕНЦИАЛЬНОСТИ";
+		this.rateTxt.text = "ОЦЕНИТЬ";
+		this.moreTxt.text = "ЕЩЁ ИГРЫ";
 	}
 
 	private GameManager GM;

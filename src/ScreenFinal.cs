@@ -18,7 +18,7 @@ public class ScreenFinal : MonoBehaviour
 
     private void Awake()
     {    
-        GM = GameManager.instanceGM;
+        GM = GameManager.instance;
     }    
 
     void Start()
@@ -42,7 +42,7 @@ public class ScreenFinal : MonoBehaviour
         // so this cannot be triggered twice.
         state = 1;
         btnBack.SetActive(false);
-        GM.GoTo(ScreenName.MapDown);        
+        GM.ChangeScreen(EScreen.Map);        
     }
 
     private void FixedUpdate() 

@@ -15,7 +15,7 @@ public class ScreenIntro : MonoBehaviour
 
     private void Awake()
     {
-        GM = GameManager.instanceGM;
+        GM = GameManager.instance;
         // Game state is set here, before Start builds the slideshow.
         GM.gameState = GameState.getaward;
     }
@@ -34,7 +34,7 @@ public class ScreenIntro : MonoBehaviour
 
     public void Skip()
     {
-        GM.GoTo(ScreenName.MapDown);
+        GM.ChangeScreen(EScreen.Map);
     }
 
     /// <summary>

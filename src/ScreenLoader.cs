@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
@@ -6,11 +7,24 @@ public class ScreenLoader : MonoBehaviour
 {
 	private void Start()
 	{
+		this.GM = GameManager.instance;
+		base.StartCoroutine(this.load_data());
 	}
 
+	/// <summary>
+	/// One preloader a frame, the slider filling a fifth each, then the first screen.
+	/// </summary>
 	private IEnumerator load_data()
 	{
-		return null;
+		Action[] steps = new Action[] { this.GM.Preloader_1, this.GM.Preloader_2, this.GM.Preloader_3, this.GM.Preloader_4, this.GM.Preloader_5 };
+		for (int i = 0; i < steps.Length; i++)
+		{
+			steps[i]();
+			this.t = (float)(i + 1) / (float)steps.Length;
+			this.slider.value = this.t;
+			yield return null;
+		}
+		this.GM.TransitionToScene(this.firstScreenName, 0.5f, true);
 	}
 
 	/// <summary>

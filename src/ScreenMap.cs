@@ -14,7 +14,7 @@ public class ScreenMap : MonoBehaviour
     
     private void Awake()
     {
-        GM = GameManager.ins;
+        GM = GameManager.instance;
     }
     void Start()
     {
@@ -142,5 +142,13 @@ public class ScreenMap : MonoBehaviour
 
     void Translate()
     {
+    }
+
+    /// <summary>
+    /// A chest or box has been earned and not opened yet.
+    /// </summary>
+    public bool BoxNotErned(int n)
+    {
+        return n > 0;
     }
 }

@@ -7,14 +7,14 @@ public class ScreenPause : MonoBehaviour
     public TextMeshProUGUI txt_pause, txt_continue, txt_quit ;
     public void Init()
     {
-        GM = GameManager.ins;
+        GM = GameManager.instance;
         Translate();
 
     }
 
     public void PressContinue()
     {
-        GM.HideScreen(EScreen.Pause);
+        FindObjectOfType<LevelManager>().Continue();
     }
     public void PressQuit()
     {

@@ -22,31 +22,31 @@ public class ScreenReport : MonoBehaviour
     public void Init(bool isExtra)
     {
         isContinueAvaliable = false;
-        GM = GameManager.ins;
+        GM = GameManager.instance;
         Translate();
-        N.ChekExtraRewards();
+        GM.ChekExtraRewards();
         if (isExtra)
         {
             progressField.SetActive(false);
             tapTxt.text = "+" + 5;
             int wear = Mathf.RoundToInt(1f * PlayerPrefs.GetInt("wear") / 100f);
             PlayerPrefs.SetInt("wear", PlayerPrefs.GetInt("wear") - wear);
-            PlayerPrefs.SetInt("scrap", PlayerPrefs.GetInt("scrap") + P.reward);
+            PlayerPrefs.SetInt("scrap", PlayerPrefs.GetInt("scrap") + GM.newScrap);
             CommonEvent.INVOKE_OnGetScrap();
             GM.ChangeScreen(EScreen.Report);
             Invoke("Unlock", 0.3f);
             CommonEvent.INVOKE_OnGameOver();
-            P.ClearKills();
+            GM.kills = 0;
             PlayerPrefs.SetInt("kills", 0);
             return;
         }
 
         GM.ChangeScreen(EScreen.Report);
         line.fillAmount = 0;
-        stepProgress = 100f / (24 - N.level);
+        stepProgress = 100f / (24 - GM.level);
         curProgress = 0;
 
-        stepScrap = ((24 - N.level) * N.reward) / 100f;
+        stepScrap = ((24 - GM.level) * GM.newScrap) / 100f;
         curScrap = 0;
 
         StartCoroutine(Counter());
@@ -67,7 +67,7 @@ public class ScreenReport : MonoBehaviour
 
         while (curProgress < 100)
         {
-            yield return new WaitForSeconds(0.01f);
+            yield return new WaitForSecondsRealtime(0.01f);
             curProgress += 0.5f;
             line.fillAmount = curProgress / 100;
             num = Mathf.RoundToInt(curProgress / stepProgress - 1);
@@ -78,7 +78,7 @@ public class ScreenReport : MonoBehaviour
             curScrap += 0.5f;
             numScrap.text = Mathf.RoundToInt(curScrap).ToString();
         }
-        PlayerPrefs.SetInt("scrap", PlayerPrefs.GetInt("scrap") + P.reward);
+        PlayerPrefs.SetInt("scrap", PlayerPrefs.GetInt("scrap") + GM.newScrap);
         CommonEvent.INVOKE_OnGetScrap();
         CommonEvent.INVOKE_OnGameOver();
 

@@ -20,7 +20,7 @@ public class ScreenShop : MonoBehaviour, IStoreListener
 
     private void Awake()
     {
-        GM = GameManager.ins;
+        GM = GameManager.instance;
     }
     void Start()
     {
@@ -84,7 +84,7 @@ public class ScreenShop : MonoBehaviour, IStoreListener
         if (String.Equals(args.purchasedProduct.definition.id, radar_id, StringComparison.Ordinal))
         {
             CommonEvent.INVOKE_OnGetScrap();
-
+            GameManager.instance.BuySuccess();
 
         }
 
@@ -102,7 +102,7 @@ public class ScreenShop : MonoBehaviour, IStoreListener
 
     public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
     {
-
+        GameManager.instance.BuyError();
     }
 
     public void OnInitialized(IStoreController controller, IExtensionProvider extensions)

@@ -10,7 +10,7 @@ public class ScreenUpgrade : MonoBehaviour
 
     private void Awake()
     {
-        GM = GameManager.ins;
+        GM = GameManager.instance;
     }
     void Start()
     {

@@ -22,7 +22,7 @@ public class SpellElectro : MonoBehaviour
     public void Deactivate()
     {
         StopAllCoroutines();
-        GameManager.GM.Despawn(gameObject);
+        GameManager.instance.pool.AddToPool(gameObject);
     }
 
     IEnumerator Damage ()
@@ -32,12 +32,12 @@ public class SpellElectro : MonoBehaviour
             col.OverlapCollider(contactFilter, colliders);
             if (Play.IsPlayerIn(colliders) < 20)
             {
-                colliders[0].gameObject.GetComponent<Player>().TakeDamage(power);
+                colliders[Play.IsPlayerIn(colliders)].gameObject.GetComponent<Player>().Damage_Physical(power, 0f);
                 timer += 0.1f;
             }
             yield return new WaitForSeconds(0.1f);
         }
         StopCoroutine(Damage());
-        GameManager.GM.Despawn(gameObject);
+        GameManager.instance.pool.AddToPool(gameObject);
     }
 }

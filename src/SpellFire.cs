@@ -22,7 +22,7 @@ public class SpellFire : MonoBehaviour
     public void Deactivate()
     {
         StopAllCoroutines();
-        GameManager.GM.Despawn(gameObject);
+        GameManager.instance.pool.AddToPool(gameObject);
     }
 
     IEnumerator Damage()
@@ -32,13 +32,13 @@ public class SpellFire : MonoBehaviour
             col.OverlapCollider(contactFilter, colliders);
             if (Play.IsPlayerIn(colliders) < 20)
             {
-                colliders[0].gameObject.GetComponent<Player>().TakeDamage(power);
+                colliders[Play.IsPlayerIn(colliders)].gameObject.GetComponent<Player>().Damage_Physical(power, 0f);
                 timer += 0.1f;
             }
             yield return new WaitForSeconds(0.1f);
         }
         StopCoroutine(Damage());
-        GameManager.GM.Despawn(gameObject);
+        GameManager.instance.pool.AddToPool(gameObject);
     }
 
 }

@@ -20,7 +20,7 @@ public partial class SpellLaser : MonoBehaviour
     /// </summary>
     public void Init(int powerA)
     {
-        GM = GameManager.Instance;
+        GM = GameManager.instance;
 
         lineTrans.localScale = Vector3.one * 0.1f;
         ang = Mathf.PI * 0.8f;
@@ -44,7 +44,7 @@ public partial class SpellLaser : MonoBehaviour
         // 0.1.
         lineTrans.DOScaleY(3, 0.5f).SetEase(Ease.OutQuart).OnComplete(() =>
         {
-            lineTrans.DOScale(0f, 0.5f);
+            lineTrans.DOScale(0f, 0.5f).OnComplete(Free);
             flashTrans.DOScale(0.1f, 0.25f);
         });
     }
@@ -64,12 +64,12 @@ public partial class SpellLaser : MonoBehaviour
 
         for (int i = 0; i < count; i++)
         {
-            Enemy enemy = colliders[i].GetComponent<Enemy>();
+            EnemyBase enemy = colliders[i].GetComponent<EnemyBase>();
             // Enemies already at zero health are skipped, so a dying enemy is not hit again by
             // later ticks.
-            if (enemy.health > 0)
+            if (enemy.curHp > 0)
             {
-                enemy.TakeDamage(GM.GetBullet(true, power) * 5);
+                enemy.Damage_Physical(GM.GetBullet(true, power) * 5, 0f);
             }
         }
     }

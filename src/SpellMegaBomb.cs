@@ -35,13 +35,13 @@ public class SpellMegaBomb : MonoBehaviour
         // once per bomb.
         if (isFree == true) return;
 
-        transform.LookAt(GameManager.Instance.mainCam.getCenter().position);
-        Vector3 look = GameManager.Instance.mainCam.getCenter().position;
+        transform.LookAt(Camera.main.transform.position);
+        Vector3 look = Camera.main.transform.position;
         look.x = 0;
         transform.LookAt(look);
         transform.Rotate(0, 90, 0);
 
-        Vector3 targetUp = GameManager.Instance.mainCam.getCenter().position - transform.position;
+        Vector3 targetUp = Camera.main.transform.position - transform.position;
         // A Lerp factor of 0 returns transform.position unchanged, so up is set to the bomb's own
         // position, not to targetUp.
         transform.up = Vector3.Lerp(transform.position, targetUp, 0.0f);
@@ -58,9 +58,9 @@ public class SpellMegaBomb : MonoBehaviour
 
             for (int i = 0; i < count; i++)
             {
-                Enemy enemy = colliders[i].GetComponent<Enemy>();
+                EnemyBase enemy = colliders[i].GetComponent<EnemyBase>();
                 // Unlike the laser and spike, this loop does not skip enemies at zero health.
-                enemy.TakeDamage(GameManager.Instance.GetBullet(true, power) * 50);
+                enemy.Damage_Physical(GameManager.instance.GetBullet(true, power) * 50, 0f);
             }
 
             // Free turns the emission off and stops the particles right after Play; the object
@@ -71,7 +71,7 @@ public class SpellMegaBomb : MonoBehaviour
             GetComponent<BoxCollider2D>().enabled = false;
             bomb.GetComponent<MeshRenderer>().enabled = false;
             bomb.GetComponent<CapsuleCollider>().enabled = false;
-            GameManager.Instance.GetComponent<Bomber>().CreateBomb();
+            GameManager.instance.GetComponent<Bomber>().CreateBomb();
         }
     }
 

@@ -15,7 +15,7 @@ public class SpellSpike : MonoBehaviour
     /// </summary>
     public void Init(Vector3 posA, float posY, int powerA)
     {
-        GM = GameManager.Instance;
+        GM = GameManager.instance;
 
         posA.z = 1.57f;
 
@@ -50,10 +50,10 @@ public class SpellSpike : MonoBehaviour
 
         for (int i = 0; i < count; i++)
         {
-            Enemy enemy = colliders[i].GetComponent<Enemy>();
-            if (enemy.health > 0)
+            EnemyBase enemy = colliders[i].GetComponent<EnemyBase>();
+            if (enemy.curHp > 0)
             {
-                enemy.TakeDamage(GM.GetBullet(true, power) * 10);
+                enemy.Damage_Physical(GM.GetBullet(true, power) * 10, 0f);
             }
         }
 

@@ -15,7 +15,7 @@ public class Stats : MonoBehaviour
 
     private void Start()
     {
-        GM = GameManager.Instance;
+        GM = GameManager.instance;
     }
 
     private void UpdateData()

@@ -17,7 +17,9 @@ public class Target : MonoBehaviour
 
     private void Update()
     {
-
+        if (!isMoved) return;
+        if (Input.GetMouseButton(0)) transform.position = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition) + delta;
+        else Release();
     }
 
     private void Release()

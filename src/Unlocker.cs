@@ -10,12 +10,25 @@ public class Unlocker : MonoBehaviour
 
     void Start()
     {
-        GM = GameManager.Instance;
+        GM = GameManager.instance;
     }
 
     void Update()
     {
 
+    }
+
+    /// <summary>
+    /// Starts the three keys, each on its own stretch of the path.
+    /// </summary>
+    public void StartAnim()
+    {
+        key_1.Init(1, key_1.speed);
+        key_2.Init(2, key_2.speed);
+        key_3.Init(3, key_3.speed);
+        key_1.Launch();
+        key_2.Launch();
+        key_3.Launch();
     }
 
     /// <summary>
@@ -40,11 +53,11 @@ public class Unlocker : MonoBehaviour
     public void Fail()
     {
         GM.temp_score = 0;
-        if (GM.level_stage < 5)
+        if (GM.curStage < 5)
             GM.temp_score = 0;
-        if (GM.level_stage >= 5 && GM.level_stage < 15)
+        if (GM.curStage >= 5 && GM.curStage < 15)
             GM.temp_score = 1;
-        if (GM.level_stage >= 15)
+        if (GM.curStage >= 15)
             GM.temp_score = 2;
 
         print("TEMP_SCORE = " + GM.temp_score);

@@ -23,7 +23,9 @@ public class UpgradeField : MonoBehaviour
 
     void Start()
     {
-        GM = GameManager.Instance;
+        GM = GameManager.instance;
+        Update_Data();
+        Check_Price();
     }
 
     public void Hide()
@@ -43,7 +45,7 @@ public class UpgradeField : MonoBehaviour
 
         if (id == 3) price = 50;
 
-        if (GM.KeyCount >= price && id != 3)
+        if (GM.scrap >= price && id != 3)
         {
             Txt.GetComponent<Text>().text = "upgrade for " + price + " keys";
             Txt.GetComponent<Text>().color = Color.green;
@@ -65,16 +67,16 @@ public class UpgradeField : MonoBehaviour
 
         if (id == 1)
         {
-            txt_level.text = "" + GM.level_jaw;
+            txt_level.text = "" + GM.stat_jaw;
         } else if (id == 2)
         {
-            txt_level.text = "" + GM.level_punch;
+            txt_level.text = "" + GM.stat_punch;
         } else if (id == 3)
         {
-            txt_level.text = "" + GM.level_bullet;
+            txt_level.text = "" + GM.stat_bullet;
         } else if (id == 4)
         {
-            if (GM.level_spell_1 < 5)
+            if (GM.stat_spell_1 < 5)
             {
                 txt_level.text = "";
                 // This object hides itself only if some UpgradeField with id 6 exists in the
@@ -89,11 +91,11 @@ public class UpgradeField : MonoBehaviour
                 }
             } else
             {
-                txt_level.text = "" + GM.level_spell_1;
+                txt_level.text = "" + GM.stat_spell_1;
             }
         } else if (id == 5)
         {
-            if (GM.level_spell_2 < 5)
+            if (GM.stat_spell_2 < 5)
             {
                 txt_level.text = "";
                 // Same as for id 4, but it depends on an id 7 field and on spell 2.
@@ -107,7 +109,7 @@ public class UpgradeField : MonoBehaviour
                 }
             } else
             {
-                txt_level.text = "" + GM.level_spell_2;
+                txt_level.text = "" + GM.stat_spell_2;
             }
         }
 
@@ -127,7 +129,7 @@ public class UpgradeField : MonoBehaviour
 
         // id 3 costs 50 here, so its button gets colour 0 whenever the player has at least 50
         // keys, even though buying it costs nothing.
-        if (GM.KeyCount >= price)
+        if (GM.scrap >= price)
             btnImg.color = colorArr[0];
         else if (id == 3)
             btnImg.color = colorArr[2];
@@ -141,9 +143,9 @@ public class UpgradeField : MonoBehaviour
     /// </summary>
     public void Buy()
     {
-        if ((GM.KeyCount < price || GM.KeyCount == null) && id != 3)
+        if ((GM.scrap < price || GM.scrap == null) && id != 3)
         {
-            SoundManager.Instance.playNoMoney();
+            SoundManager.instance.Click2();
             return;
         }
 
@@ -156,7 +158,7 @@ public class UpgradeField : MonoBehaviour
             GM.addKeys(-price);
         }
 
-        SoundManager.Instance.playUpgrade();
+        SoundManager.instance.Click();
 
         // Every purchase also calls GetBox on the first LevelManager found.
         FindObjectOfType<LevelManager>().GetBox();
@@ -164,23 +166,23 @@ public class UpgradeField : MonoBehaviour
         if (id == 1)
         {
             // set_data gets all five levels, with only the chosen one raised by one.
-            GM.set_data(GM.level_jaw + 1, GM.level_punch, GM.level_bullet, GM.level_spell_1, GM.level_spell_2);
+            GM.set_data(GM.stat_jaw + 1, GM.stat_punch, GM.stat_bullet, GM.stat_spell_1, GM.stat_spell_2);
         }
         else if (id == 2)
         {
-            GM.set_data(GM.level_jaw, GM.level_punch + 1, GM.level_bullet, GM.level_spell_1, GM.level_spell_2);
+            GM.set_data(GM.stat_jaw, GM.stat_punch + 1, GM.stat_bullet, GM.stat_spell_1, GM.stat_spell_2);
         }
         else if (id == 3)
         {
-            GM.set_data(GM.level_jaw, GM.level_punch, GM.level_bullet + 1, GM.level_spell_1, GM.level_spell_2);
+            GM.set_data(GM.stat_jaw, GM.stat_punch, GM.stat_bullet + 1, GM.stat_spell_1, GM.stat_spell_2);
         }
         else if (id == 4)
         {
-            GM.set_data(GM.level_jaw, GM.level_punch, GM.level_bullet, GM.level_spell_1 + 1, GM.level_spell_2);
+            GM.set_data(GM.stat_jaw, GM.stat_punch, GM.stat_bullet, GM.stat_spell_1 + 1, GM.stat_spell_2);
         }
         else if (id == 5)
         {
-            GM.set_data(GM.level_jaw, GM.level_punch, GM.level_bullet, GM.level_spell_1, GM.level_spell_2 + 1);
+            GM.set_data(GM.stat_jaw, GM.stat_punch, GM.stat_bullet, GM.stat_spell_1, GM.stat_spell_2 + 1);
         }
 
         // Refreshes this row so the level, the max-level lock and the button colour match the new

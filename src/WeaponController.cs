@@ -38,17 +38,21 @@ public class WeaponController : MonoBehaviour
         GM = GameManager.instance;
         animator = GetComponent<Animator>();
         img = GetComponentInChildren<SpriteRenderer>();
+        gunPower = GM.weapon_damages_arr[GM.weapon_id];
+        maxShot = GM.stat_bullet;
+        laserPower = megaPower = bombPower = spikePower = gunPower;
         To_Normal_Attack();
 
         spellArr = new List<string>() { "Garpun", "Electro", "Dron" };
         spell_1 = "Spike";
         spell_2 = "Megabomb";
+        btn_2.Init(spell_1, spell_2, GM.weapon_delay_arr[0]);
     }
     private void Update()
     {
         // A null, empty or "StopAttack" state halts firing; Stop sets "Stop", which is not in this
         // list, so Update keeps counting shotDelay but no branch matches.
-        if (GM.pause > 0 || GM.globalState == GM.gsDefeat || state == null || state == "" || state == "StopAttack") return;
+        if (GM.pause > 0 || GM.player.isDie || state == null || state == "" || state == "StopAttack") return;
 
         if (Input.GetKeyDown("l"))
         {
@@ -90,14 +94,14 @@ public class WeaponController : MonoBehaviour
         bullet_type = PooledObjectType.Bullet;
         shotDelay = 1;
         state = "Normal";
-        btn_2.ActionBtn(null, new List<string>());
+        btn_2.Reload();
 
-        GM.canvasController.ResetSpell();
+        btn_2.StartReload();
     }
     public void AddSpell(string nameId)
     {
         spellArr.Add(nameId);
-        GM.canvasController.ResetSpell();
+        btn_2.StartReload();
     }
     private IEnumerator NormalAttack()
     {
@@ -108,14 +112,14 @@ public class WeaponController : MonoBehaviour
         {
             for (int t = 0; t < maxShot; t++)
             {
-                Bullet bullet = pool.SpawnFromPool(bullet_type, shotPoint.position, shotPoint.rotation).GetComponent<Bullet>();
-                if (bullet != null) bullet.Init(10, gunPower);
+                BulletBase bullet = pool.SpawnFromPool(bullet_type, shotPoint.position, shotPoint.rotation).GetComponent<BulletBase>();
+                if (bullet != null) bullet.Init(gunPower);
             }
             shotFX.Play();
             // Random.Range with int bounds excludes the upper bound, so Range(0, 1) is always 0
             // and the sound id is always 8.
             idSound = Random.Range(0, 1) + 8;
-            if (GM.audioManager != null) GM.audioManager.Play("Fx_X1_" + idSound);
+            if (GM.SM != null) GM.SM.PlaySound("Fx_X1_" + idSound);
 
             // curShot counts the volleys left; once it drops below 1 the gun returns to normal
             // mode.
@@ -138,12 +142,12 @@ public class WeaponController : MonoBehaviour
         {
             // Each pass takes two bullets from the pool; only the second is initialised, so the
             // first keeps whatever state the pool left it in.
-            PooledObjectType type = pool.SpawnFromPool(PooledObjectType.Bullet, shotPoint.position, shotPoint.rotation).GetComponent<Bullet>().id_Type;
-            Bullet bullet = pool.SpawnFromPool(PooledObjectType.Bullet, shotPoint.position, shotPoint.rotation).GetComponent<Bullet>();
-            bullet.Init(30, laserPower);
+            PooledObjectType type = pool.SpawnFromPool(PooledObjectType.Bullet, shotPoint.position, shotPoint.rotation).GetComponent<BulletBase>().PoolType;
+            BulletBase bullet = pool.SpawnFromPool(PooledObjectType.Bullet, shotPoint.position, shotPoint.rotation).GetComponent<BulletBase>();
+            bullet.Init(laserPower);
             shotFX.Play();
             idSound = Random.Range(0, 1) + 8;
-            GM.audioManager.Play("X5_" + idSound);
+            GM.SM.PlaySound("X5_" + idSound);
             yield return new WaitForSeconds(0.05f);
         }
         To_Normal_Attack();
@@ -155,15 +159,15 @@ public class WeaponController : MonoBehaviour
         numShot = 5;
         for (int i = 0; i < numShot; i++)
         {
-            PooledObjectType type = pool.SpawnFromPool(PooledObjectType.Laser, shotPoint.position, Quaternion.Euler(0, 90, 0)).GetComponent<Bullet>().id_Type;
-            Bullet bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 0, 0), Quaternion.Euler(0, 90, 0)).GetComponent<Bullet>();
-            bullet.Init(10, megaPower);
+            PooledObjectType type = pool.SpawnFromPool(PooledObjectType.Laser, shotPoint.position, Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>().PoolType;
+            BulletBase bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 0, 0), Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>();
+            bullet.Init(megaPower);
             
-            bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 1.5f, 2), Quaternion.Euler(0, 90, 0)).GetComponent<Bullet>();
-            bullet.Init(10, megaPower);
+            bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 1.5f, 2), Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>();
+            bullet.Init(megaPower);
 
-            bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 3, 4), Quaternion.Euler(0, 90, 0)).GetComponent<Bullet>();
-            bullet.Init(10, megaPower);
+            bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 3, 4), Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>();
+            bullet.Init(megaPower);
 
         }
     }
@@ -186,8 +190,8 @@ public class WeaponController : MonoBehaviour
             // Range(-3, 3) gives -3..2, so the x offset is one of 6, 4, 2, 0, -2 or -4.
             bombardir_shotPoint = bombardir_shotPoint + new Vector3(-2 * Random.Range(-3, 3), 0, 0);
             GameObject go1 = pool.SpawnFromPool(bullet_type, bombardir_shotPoint, Quaternion.Euler(0, 0, -90));
-            Bullet bullet = go1.GetComponent<Bullet>();
-            if (bullet != null) bullet.Init(10, bombPower);
+            BulletBase bullet = go1.GetComponent<BulletBase>();
+            if (bullet != null) bullet.Init(bombPower);
             yield return new WaitForSeconds(0.15f);
         }
 
@@ -204,16 +208,16 @@ public class WeaponController : MonoBehaviour
             pool.SpawnFromPool(PooledObjectType.SpikeFX, shotPoint.position + new Vector3(0, 10, 0), Quaternion.identity);
 
             // Five spikes 1.5 units apart, from -3 to +3, all 10 units above the shot point.
-            Instantiate(spikePrefab, shotPoint.position + new Vector3(-3f, 10, 0), Quaternion.identity);
-            Instantiate(spikePrefab, shotPoint.position + new Vector3(-1.5f, 10, 0), Quaternion.identity);
-            Instantiate(spikePrefab, shotPoint.position + new Vector3(0, 10, 0), Quaternion.identity);
-            Instantiate(spikePrefab, shotPoint.position + new Vector3(1.5f, 10, 0), Quaternion.identity);
-            Instantiate(spikePrefab, shotPoint.position + new Vector3(3f, 10, 0), Quaternion.identity);
+            Instantiate(spikePrefab, shotPoint.position + new Vector3(-3f, 10, 0), Quaternion.identity).GetComponent<SpellSpike>().Init(shotPoint.position + new Vector3(-3f, 10, 0), shotPoint.position.y, spikePower);
+            Instantiate(spikePrefab, shotPoint.position + new Vector3(-1.5f, 10, 0), Quaternion.identity).GetComponent<SpellSpike>().Init(shotPoint.position + new Vector3(-1.5f, 10, 0), shotPoint.position.y, spikePower);
+            Instantiate(spikePrefab, shotPoint.position + new Vector3(0, 10, 0), Quaternion.identity).GetComponent<SpellSpike>().Init(shotPoint.position + new Vector3(0, 10, 0), shotPoint.position.y, spikePower);
+            Instantiate(spikePrefab, shotPoint.position + new Vector3(1.5f, 10, 0), Quaternion.identity).GetComponent<SpellSpike>().Init(shotPoint.position + new Vector3(1.5f, 10, 0), shotPoint.position.y, spikePower);
+            Instantiate(spikePrefab, shotPoint.position + new Vector3(3f, 10, 0), Quaternion.identity).GetComponent<SpellSpike>().Init(shotPoint.position + new Vector3(3f, 10, 0), shotPoint.position.y, spikePower);
 
             // This toggles the sound, so it stops and starts on alternating volleys.
-            if (GM.audioManager != null)
-                if (GM.audioManager.IsPlaying("Laser-Start")) GM.audioManager.Stop("Laser-Start");
-                else GM.audioManager.Play("Laser-Start");
+            if (GM.SM != null)
+                if (GM.SM.IsPlaying("Laser-Start")) GM.SM.Stop("Laser-Start");
+                else GM.SM.PlaySound("Laser-Start");
 
             yield return new WaitForSeconds(0.5f);
         }
@@ -223,7 +227,7 @@ public class WeaponController : MonoBehaviour
     public void Stop()
     {
         state = "Stop";
-        if (GM.audioManager != null) if (GM.audioManager.IsPlaying("Hyp-Pre")) GM.audioManager.Stop("Hyp-Pre");
-        if (GM.audioManager != null) if (GM.audioManager.IsPlaying("Laser-Start")) GM.audioManager.Stop("Laser-Start");
+        if (GM.SM != null) if (GM.SM.IsPlaying("Hyp-Pre")) GM.SM.Stop("Hyp-Pre");
+        if (GM.SM != null) if (GM.SM.IsPlaying("Laser-Start")) GM.SM.Stop("Laser-Start");
     }
 }

@@ -1,0 +1,8 @@
+public enum EScreen
+{
+    Map,
+    Game,
+    Ability,
+    Boxes,
+    Report
+}

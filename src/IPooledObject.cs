@@ -1,0 +1,12 @@
+public interface IPooledObject
+{
+    PooledObjectType PoolType { get; set; }
+
+    void InitObject();
+
+    void OnObjectSpawn();
+
+    void OnObjectDespawn();
+
+    void Despawn();
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class ItemInfo
+{
+    public int itemId;
+    public string itemName;
+}

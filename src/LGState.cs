@@ -1,0 +1,5 @@
+public enum LGState
+{
+    Play,
+    Win
+}

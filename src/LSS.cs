@@ -1,0 +1,4 @@
+public static class LSS
+{
+    public static bool MuteMusic;
+}

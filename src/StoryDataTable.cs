@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StoryDataTable : MonoBehaviour
+{
+    public int gameLanguage;
+}

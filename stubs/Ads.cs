@@ -1,0 +1,45 @@
+// Stand-ins for the ad services (GoogleMobileAds.Api and UnityEngine.Advertisements): they show
+// nothing, log that an ad would show, and report it as closed or finished.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdRequest { }
+
+    public class InterstitialAd
+    {
+        readonly string adUnitId;
+        bool loaded;
+        public event EventHandler<EventArgs> OnAdClosed;
+
+        public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
+        public void LoadAd(AdRequest request) => loaded = true;
+        public bool IsLoaded() => loaded;
+
+        public void Show()
+        {
+            UnityEngine.Debug.Log("Interstitial " + adUnitId + " shown");
+            loaded = false;
+            OnAdClosed?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult { Failed, Skipped, Finished }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback;
+    }
+
+    public static class Advertisement
+    {
+        public static void Show(string placementId, ShowOptions options)
+        {
+            Debug.Log("Ad " + placementId + " shown");
+            options?.resultCallback?.Invoke(ShowResult.Finished);
+        }
+    }
+}
