@@ -115,6 +115,8 @@ public static class Host
                 if (c is Slider s) output.WriteLine(path + " value " + s.value.ToString("0.00", CultureInfo.InvariantCulture));
             }
         }
+        var clones = Engine.Live().Where(g => g.activeInHierarchy && g.name.EndsWith("(Clone)")).GroupBy(g => g.name);
+        output.WriteLine("clones " + string.Join(" ", clones.Select(g => g.Key + " x" + g.Count())));
         var prefs = PlayerPrefs.All.Where(p => !p.Key.StartsWith("loot_")).GroupBy(p => p.Key.TrimEnd("0123456789".ToCharArray()))
             .Select(g => g.Count() == 1 ? g.First().Key + "=" + g.First().Value : g.Key + "=[" + string.Join(",", g.OrderBy(p => p.Key.Length).ThenBy(p => p.Key).Select(p => p.Value)) + "]");
         output.WriteLine("prefs " + string.Join(" ", prefs));

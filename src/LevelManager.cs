@@ -113,7 +113,7 @@ public partial class LevelManager : MonoBehaviour
 				}
 				i++;
 			}
-			// Range(0, 2) adds 0 or 1, so this fires when stageNum equals MAX_LOOT_LEVEL + 1, or
+			// Range(0, 2) adds 0 or 1, so this fires when curStage equals MAX_LOOT_LEVEL + 1, or
 			// MAX_LOOT_LEVEL itself on a lucky roll.
 			if (this.GM.curStage + UnityEngine.Random.Range(0, 2) == PlayerPrefs.GetInt("MAX_LOOT_LEVEL") + 1)
 			{

@@ -31,7 +31,7 @@ public class Player : MonoBehaviour
 		this.maxHp = (this.curHp = 170f + (float)this.GM.hp * 5f * this.GM.levelHp + (float)accessoryHp * 5f * this.GM.accessoryLevel);
 		this.bitePower = 5 + this.GM.stat_punch + accessoryPunch;
 		this.punchPower = 25 + this.GM.stat_punch * 3 + accessoryPunch * 3;
-		// Starts at 85 percent speed; MoveForvard restores full GM.speedX once the clip ends.
+		// Starts at 85 percent speed; MoveForvard restores full GM.stat_speed once the clip ends.
 		this.speedX = this.GM.stat_speed * 0.85f;
 		// Each weapon level cuts punchSpeed by 5 percent of the base: level 4 gives 0.3 / 1.2 =
 		// 0.25.
@@ -119,7 +119,7 @@ public class Player : MonoBehaviour
 		this.attackDelay = 0.075f;
 		this.isContactPunch = false;
 		this.isPunch = true;
-		// The green channel scales with curAnt: 17 gives 0.2, 0 gives pure red.
+		// The green channel scales with stat_jaw: 17 gives 0.2, 0 gives pure red.
 		this.teethFX.startColor = new Color(1f, 0.2f * ((float)this.GM.stat_jaw / 17f), 0f, 1f);
 	}
 

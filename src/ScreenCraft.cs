@@ -92,10 +92,10 @@ public class ScreenCraft : MonoBehaviour
 
 	public void OpenCraftDialog(string type, int id, bool isNew)
 	{
-		// The dialog is activated before Setup, so Setup runs on an active object.
+		// The dialog is activated before Init, so Init runs on an active object.
 		this.craftDialog.gameObject.SetActive(true);
 		int num = 0;
-		// num is only used in the log line. Setup still receives the raw id.
+		// num is only used in the log line. Init still receives the raw id.
 		num = this.GM.DecToHex(id);
 		num--;
 		Debug.LogError(type + "_1_" + num.ToString());

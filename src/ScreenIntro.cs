@@ -71,7 +71,7 @@ public class ScreenIntro : MonoBehaviour
         img_3.DOMove(new Vector3(img_3.transform.position.x + 1, img_3.transform.position.y, 0),0.5f);
 
         yield return new WaitForSeconds(3);
-        // Skip and the timer both call GoTo, so a manual skip that leaves this object alive would
+        // Skip and the timer both call ChangeScreen, so a manual skip that leaves this object alive would
         // trigger the screen change a second time.
         Skip();
     }    
