@@ -11,8 +11,8 @@ namespace DG.Tweening
     public delegate void DOSetter<in T>(T value);
     public delegate void TweenCallback();
 
-    public enum Ease { Unset, Linear, InQuad, OutQuad, InOutQuad, OutQuart }
-    public enum LoopType { Restart, Yoyo }
+    public enum Ease { Unset, Linear, InQuad, OutQuad, OutQuart }
+    public enum LoopType { Restart }
 
     public abstract class Tween
     {
@@ -29,7 +29,6 @@ namespace DG.Tweening
             {
                 case Ease.Linear: return p;
                 case Ease.InQuad: return p * p;
-                case Ease.InOutQuad: return p < 0.5f ? 2 * p * p : 1 - 2 * (1 - p) * (1 - p);
                 case Ease.OutQuart: return 1 - (1 - p) * (1 - p) * (1 - p) * (1 - p);
                 default: return 1 - (1 - p) * (1 - p);
             }

@@ -35,10 +35,10 @@ namespace UnityEngine
             objects.Clear(); behaviours.Clear(); pendingAwake.Clear(); delayedDestroy.Clear(); keys.Clear(); contacts.Clear();
             DG.Tweening.DOTween.active.Clear();
             log.Clear(); loading = 0; fixedAcc = 0;
-            Time.time = Time.unscaledTime = 0; Time.timeScale = 1; Time.frameCount = 0;
+            Time.time = Time.unscaledTime = 0; Time.timeScale = 1;
             Random.InitState(seed);
             PlayerPrefs.Open(prefsFile);
-            Input.pointerDown = Input.pointerWasDown = false;
+            Input.pointerDown = false;
         }
 
         public static void Key(string name) => keys.Add(name);
@@ -57,7 +57,6 @@ namespace UnityEngine
         public static void Frame()
         {
             float udt = 1f / 60f;
-            Time.frameCount++;
             Time.unscaledDeltaTime = udt;
             Time.unscaledTime += udt;
             Time.frameDelta = udt * Time.timeScale;
@@ -83,7 +82,6 @@ namespace UnityEngine
                 delayedDestroy.Remove(d);
                 Destroy(d.obj, 0f);
             }
-            Input.pointerWasDown = Input.pointerDown;
             PlayerPrefs.Flush();
         }
 
@@ -396,7 +394,6 @@ namespace UnityEngine
     {
         internal bool awoken;
         public bool enabled = true;
-        public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
     }
 
     public class Coroutine
@@ -434,7 +431,6 @@ namespace UnityEngine
 
         public void StopCoroutine(string methodName) => routines.RemoveAll(c => c.name == methodName);
         public void StopCoroutine(IEnumerator routine) => routines.RemoveAll(c => c.stack.Contains(routine));
-        public void StopCoroutine(Coroutine routine) => routines.Remove(routine);
         public void StopAllCoroutines() => routines.Clear();
 
         void Step(Coroutine c)
@@ -489,7 +485,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) => invokes.Add((methodName, Time.time + time, repeatRate));
         public void CancelInvoke() => invokes.Clear();
         public void CancelInvoke(string methodName) => invokes.RemoveAll(i => i.name == methodName);
-        public bool IsInvoking(string methodName) => invokes.Any(i => i.name == methodName);
         public static void print(object message) => Debug.Log(message);
     }
 
@@ -507,7 +502,7 @@ namespace UnityEngine
 
     public enum Space { World, Self }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform _parent;
         internal readonly List<Transform> children = new List<Transform>();
@@ -516,9 +511,7 @@ namespace UnityEngine
         public Vector3 localScale { get; set; } = Vector3.one;
 
         public Transform parent { get => _parent; set => SetParent(value); }
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
 
@@ -536,7 +529,6 @@ namespace UnityEngine
 
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Vector3 right => rotation * Vector3.right;
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
 
@@ -597,7 +589,6 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float unscaledTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
-        public static int frameCount { get; internal set; }
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float deltaTime => Engine.inFixed ? fixedDeltaTime : frameDelta;
@@ -686,11 +677,10 @@ namespace UnityEngine
     public static class Input
     {
         internal static HashSet<string> frameKeys = new HashSet<string>();
-        internal static bool pointerDown, pointerWasDown;
+        internal static bool pointerDown;
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetKeyDown(string name) => frameKeys.Contains(name);
         public static bool GetMouseButton(int button) => pointerDown;
-        public static bool GetMouseButtonUp(int button) => !pointerDown && pointerWasDown;
     }
 
     public enum SystemLanguage { English, Russian, Korean }
@@ -735,7 +725,6 @@ namespace UnityEngine
         public string state = "";
 
         public void SetBool(string name, bool value) => parameters[name] = value;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
         public void SetTrigger(string name) => parameters[name] = true;
         public void SetFloat(string name, float value) => parameters[name] = value;
         public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0f;
@@ -816,7 +805,7 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
     public class Light : Behaviour { public float intensity = 1f; }
-    public class CanvasGroup : Component { public bool interactable = true; public float alpha = 1f; }
+    public class CanvasGroup : Component { public bool interactable = true; }
     public class Rigidbody2D : Component { }
     public class Collider : Component { public bool enabled = true; }
     public class CapsuleCollider : Collider { }
@@ -885,7 +874,7 @@ namespace UnityEngine
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size = Vector2.one;
+        public Vector2 size = new Vector2(1f, 1f);
         internal override Vector2 HalfSize => Vector2.Scale(size, transform.lossyScale).Abs() * 0.5f;
     }
 
@@ -906,10 +895,6 @@ namespace UnityEngine
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 zero => new Vector2(0, 0);
-        public static Vector2 one => new Vector2(1, 1);
-        public static Vector2 left => new Vector2(-1, 0);
-        public static Vector2 right => new Vector2(1, 0);
-        public static Vector2 up => new Vector2(0, 1);
         public float magnitude => Mathf.Sqrt(x * x + y * y);
         public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
         public Vector2 normalized => magnitude > 1e-5f ? this / magnitude : zero;
@@ -1037,7 +1022,6 @@ namespace UnityEngine
         public static Color black => new Color(0, 0, 0);
         public static Color green => new Color(0, 1, 0);
         public static Color grey => new Color(0.5f, 0.5f, 0.5f);
-        public static Color Lerp(Color x, Color y, float t) => x + (y - x) * Mathf.Clamp01(t);
         public static Color operator +(Color x, Color y) => new Color(x.r + y.r, x.g + y.g, x.b + y.b, x.a + y.a);
         public static Color operator -(Color x, Color y) => new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a);
         public static Color operator *(Color x, float d) => new Color(x.r * d, x.g * d, x.b * d, x.a * d);
