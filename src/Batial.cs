@@ -49,13 +49,14 @@ public class Batial : MonoBehaviour
         if (enemies == null) return;
         transform.position += new Vector3(-speedX * Time.fixedDeltaTime, 0f, 0f);
         if (isCleared || LM.isResult) return;
+        bool isAlive = false;
         for (int i = 0; i <= maxCount && i < enemies.Count; i++)
         {
-            if (enemies[i].curHp > 0f) return;
+            if (enemies[i].curHp > 0f) isAlive = true;
+            else if (enemies[i].isActive) enemies[i].Free();
         }
-        if (enemies.Count > maxCount + 1 && GM.curStage >= LM.maxNumStage) return;
+        if (isAlive || enemies.Count > maxCount + 1 && GM.curStage >= LM.maxNumStage) return;
         isCleared = true;
-        for (int i = 0; i <= maxCount && i < enemies.Count; i++) enemies[i].Free();
         LM.NextStage();
     }
 }

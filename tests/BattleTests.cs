@@ -20,8 +20,10 @@ public class BattleTests : GameTest
         Assert.Contains(Engine.Live(), g => g.name == "Scrap(Clone)" && g.GetComponent<Scrap>().sprite.material.color.g < 0.7f);
         Until(() => GM.curStage == 3, 30f);
         Assert.True(Obj("Warning").activeSelf);
+        Assert.True(Obj("Boss").activeSelf && Obj("Boss4").activeSelf);
         Until(() => GM.LM.isResult, 40f);
-        Assert.Equal(0f, Get<Boss_HP>("BossHP").line.rectTransform.localScale.x);
+        Assert.Equal(1, Count("ExplosionBossDead(Clone)"));
+        Assert.True(Get<Boss_HP>("BossHP").line.rectTransform.localScale.x < 1f);
         Assert.Equal(9, GM.kills);
         Assert.Equal(3 * (100 + 150 + 200), GM.newScrap);
         Run("wait 4");
@@ -80,6 +82,10 @@ public class BattleTests : GameTest
         Assert.Equal(100, GM.newScrap);
         Assert.Equal(3, Count("Scrap(Clone)"));
         Assert.Equal(1, Count("DestroyEnemy(Clone)"));
+        Run("wait 0.1", "tap Shooter.Damage_Physical 50 0");
+        Assert.Equal(1, GM.kills);
+        Assert.Equal(100, GM.newScrap);
+        Assert.False(Obj("Shooter").activeSelf);
         Run("wait 2.1");
         Assert.Equal(0, Count("Scrap(Clone)"));
     }
