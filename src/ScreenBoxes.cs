@@ -229,7 +229,8 @@ public class ScreenBoxes : MonoBehaviour
         boxClose.transform.localScale = new Vector3(0,0,0);
         // The reward is saved before the reveal animation, so it is kept even if the screen is
         // left mid-animation.
-        SaveNewItem(GM.newItemId,arrType);
+        int cid = GM.newItemId;
+        SaveNewItem(cid,arrType);
         int[] ay = {100,99,101};
         DOTween.Sequence()
             .Append(boxClose.transform.DOScale(new Vector3(ay[Random.Range(0,3)],ay[Random.Range(0,3)],1f),0.4f))
@@ -265,11 +266,11 @@ public class ScreenBoxes : MonoBehaviour
         }
         else if(SO.boxes[GM.level].currency == 0 && SO.boxes[GM.level].awards.Length > 0)
         {
-            txt_dialog.text = "Mining complete! You have been awarding " + SO.boxes[GM.level].awards[GM.newItemId - 1].title + "!";
+            txt_dialog.text = "Mining complete! You have been awarding " + SO.boxes[GM.level].awards[cid - 1].title + "!";
         } 
         else if(SO.boxes[GM.level].currency > 0 && SO.boxes[GM.level].awards.Length > 0)
         {
-            txt_dialog.text = "Mining complete! You have been awarding " + SO.boxes[GM.level].awards[GM.newItemId - 1].title + " and " + SO.boxes[GM.level].currency.PrettyValues() + " crashes!";
+            txt_dialog.text = "Mining complete! You have been awarding " + SO.boxes[GM.level].awards[cid - 1].title + " and " + SO.boxes[GM.level].currency.PrettyValues() + " crashes!";
         }
         unlocker.StartAnim();
     }
@@ -282,6 +283,7 @@ public class ScreenBoxes : MonoBehaviour
         SO.boxes[GM.level].awards[cid - 1].status = 1;
 
         GM.newItemId++;
+        GM.SaveData();
 
         // Rebuilds this level's list of award item ids from scratch each time an item is saved.
         SO.awards4Box[GM.level] = new int[SO.boxes[GM.level].awards.Length];

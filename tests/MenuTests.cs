@@ -62,7 +62,7 @@ public class MenuTests : GameTest
         Run("wait 7");
         Assert.Equal(2, GM.newItemId);
         Assert.Equal(1, SO.boxes[0].awards[0].status);
-        Assert.StartsWith("Mining complete!", Text("Boxes/Result"));
+        Assert.Equal("Mining complete! You have been awarding item 1 and 50 crashes!", Text("Boxes/Result"));
         var key = Get<Key>("Key1");
         Until(() => Mathf.Abs(key.arrow.position.x - key.line.position.x) < 8f, 2f);
         Run("tap Key1.Stop");
@@ -87,6 +87,7 @@ public class MenuTests : GameTest
         Run("tap Key2.Stop");
         Assert.Equal(1, GM.temp_score);
         Assert.Equal(0, Pref("level"));
+        Assert.Equal(2, Pref("newItemId"));
     }
 
     [Fact]
