@@ -52,9 +52,11 @@ public class Cell : MonoBehaviour
             return;
         }
         isMoved = false;
+        DataMaster data = GameManager.instance.dataMaster;
+        int maxId = type == "helmet" ? data.maxHelmetId : type == "armor" ? data.maxArmorId : data.maxWeaponId;
         foreach (Cell other in transform.parent.GetComponentsInChildren<Cell>())
         {
-            if (other != this && other.id == id && Vector2.Distance(other.transform.position, transform.position) < distance)
+            if (other != this && other.id == id && id < maxId && Vector2.Distance(other.transform.position, transform.position) < distance)
             {
                 Merge(other, screen);
                 return;

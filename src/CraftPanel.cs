@@ -80,6 +80,7 @@ public class CraftPanel : MonoBehaviour
 					if (!this.isHand)
 					{
 						this.hand = UnityEngine.Object.Instantiate<GameObject>(this.handPrefab);
+						this.hand.transform.SetParent(base.transform, false);
 						this.isHand = true;
 						base.InvokeRepeating("ChangeHandDirection", 0f, 1f);
 					}

@@ -77,8 +77,8 @@ public class NewItemCraftDialog : MonoBehaviour
 
 	public void Close()
 	{
-		// Removes the whole dialog object; it is not reused afterward.
-		Destroy(this.gameObject);
+		// Hides the dialog; OpenCraftDialog shows it again for the next merge.
+		this.gameObject.SetActive(false);
 	}
 
 	private GameManager GM;

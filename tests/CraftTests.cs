@@ -53,4 +53,17 @@ public class CraftTests : GameTest
         Run("tap SettingGame.Quit");
         Assert.False(Obj("SettingGame").activeSelf);
     }
+
+    [Fact]
+    public void TheDialogShowsForEachMergeAndTheHighestItemsDoNotMerge()
+    {
+        Start("helmetArr2=1", "helmetArr3=1", "weaponArr0=4", "weaponArr1=4", "weapon_id=4");
+        Run("scene Game", "wait 0.1", "tap SettingGame.SetActive true", "wait 0.1", "drag HelmetField/Cell(Clone) HelmetField/Cell(Clone)#1", "tap CraftDialog.Close");
+        Run("drag HelmetField/Cell(Clone)#1 HelmetField/Cell(Clone)#2");
+        Assert.True(Obj("CraftDialog").activeSelf);
+        Assert.Equal(new[] { 0, 2, 0, 2 }, GM.helmetArr.Take(4));
+        Run("tap CraftDialog.Close", "tap SettingGame.Open_Weapon", "drag WeaponField/Cell(Clone) WeaponField/Cell(Clone)#1");
+        Assert.False(Obj("CraftDialog").activeSelf);
+        Assert.Equal(new[] { 4, 4 }, GM.weaponArr.Take(2));
+    }
 }
