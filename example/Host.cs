@@ -37,7 +37,7 @@ public static class Host
                 default: output.WriteLine("unknown command: " + words[0]); break;
             }
         }
-        catch (Exception ex) when (ex is IndexOutOfRangeException || ex is FormatException || ex is ArgumentException)
+        catch (Exception ex) when (ex is IndexOutOfRangeException || ex is FormatException || ex is ArgumentException || ex is InvalidCastException || ex is OverflowException)
         {
             output.WriteLine("bad command: " + line + " (" + ex.Message + ")");
         }
@@ -64,6 +64,7 @@ public static class Host
         int dot = target.LastIndexOf('.');
         var go = Find(target.Substring(0, dot));
         string method = target.Substring(dot + 1);
+        if (method == nameof(GameManager.BuySuccess)) { output.WriteLine("refused: a purchase passes through the store only"); return; }
         foreach (object c in go.GetComponents<Component>().Cast<object>().Append(go))
         {
             var m = c is GameObject ? typeof(GameObject).GetMethod(method) : Engine.FindMethod(c.GetType(), method, args.Length);

@@ -6,7 +6,6 @@ public static class Program
 {
     public static void Main(string[] args)
     {
-        Engine.echo = true;
         Host.Start(args.Length > 0 ? args[0] : "playerprefs.txt");
         string line;
         while ((line = Console.ReadLine()) != null && Host.Execute(line, Console.Out)) { }

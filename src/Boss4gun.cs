@@ -14,7 +14,7 @@ public class Boss4gun : MonoBehaviour
 
 	public void StartShooting()
 	{
-		// currentStage is 1-based, so stage 1 reads bossPower[0].
+		// curStage is 1-based, so stage 1 reads bossPower[0].
 		this.power = (int)this.GM.bossPower[this.GM.curStage - 1];
 		// First bullet after 0.1 s, then one every 0.18 s until Shot is cancelled.
 		base.InvokeRepeating("Shot", 0.1f, 0.18f);

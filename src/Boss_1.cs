@@ -71,7 +71,7 @@ public class Boss_1 : EnemyBase
 		this.startTargetZ = base.transform.position.z;
 		this.targetZ = this.startTargetZ - 2f;
 		this.freq = 1.6f;
-		// Bob height is 90% of hi. With hi = 10, magnitude is 9 and startY is target.y − 9.
+		// Bob height is 90% of enHeight. With enHeight = 10, magnitude is 9 and startY is target.y − 9.
 		this.magnitude = this.GM.enHeight * 0.9f;
 		this.startY = this.target.y - this.magnitude;
 		// Each later spawn number starts 10 units further back in z: curNum 0 → −20, curNum 1 →

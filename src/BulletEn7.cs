@@ -33,8 +33,8 @@ public partial class BulletEn7 : MonoBehaviour
 		}
 		if (coll.CompareTag("Player"))
 		{
-			// An active shield absorbs the hit; otherwise boss lines route damage through
-			// BossAttack.
+			// An active shield absorbs the hit; otherwise the player takes the shot's power, on boss
+			// lines as on the others.
 			if (gl.shildReady > 0)
 			{
 				this.player.ResetShild();

@@ -1,5 +1,5 @@
 // Stand-ins for the ad services (GoogleMobileAds.Api and UnityEngine.Advertisements): they show
-// nothing, log that an ad would show, and report it as closed or finished.
+// nothing, log that an ad would show, and report a rewarded ad as finished.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -10,7 +10,6 @@ namespace GoogleMobileAds.Api
     {
         readonly string adUnitId;
         bool loaded;
-        public event EventHandler<EventArgs> OnAdClosed;
 
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
         public void LoadAd(AdRequest request) => loaded = true;
@@ -20,7 +19,6 @@ namespace GoogleMobileAds.Api
         {
             UnityEngine.Debug.Log("Interstitial " + adUnitId + " shown");
             loaded = false;
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
 }

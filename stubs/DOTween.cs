@@ -11,7 +11,7 @@ namespace DG.Tweening
     public delegate void DOSetter<in T>(T value);
     public delegate void TweenCallback();
 
-    public enum Ease { Unset, Linear, InQuad, OutQuad, OutQuart }
+    public enum Ease { Linear, InQuad, OutQuad, OutQuart }
     public enum LoopType { Restart }
 
     public abstract class Tween

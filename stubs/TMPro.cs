@@ -1,7 +1,7 @@
 // Stand-in for TextMeshPro (TMPro): a text label that keeps its text, colour and alignment.
 namespace TMPro
 {
-    public enum TextAlignmentOptions { Left, Center, Right }
+    public enum TextAlignmentOptions { Center }
 
     public class TMP_Text : UnityEngine.UI.Graphic
     {

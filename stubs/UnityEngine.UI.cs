@@ -29,8 +29,6 @@ namespace UnityEngine.UI
     public class Slider : Behaviour
     {
         float _value;
-        public float minValue = 0f;
-        public float maxValue = 1f;
         public SliderEvent onValueChanged = new SliderEvent();
 
         public float value
@@ -38,7 +36,7 @@ namespace UnityEngine.UI
             get => _value;
             set
             {
-                float v = Mathf.Clamp(value, minValue, maxValue);
+                float v = Mathf.Clamp(value, 0f, 1f);
                 if (v == _value) return;
                 _value = v;
                 onValueChanged.Invoke(v);

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): the part of its API that the game's scripts call,
-// and a frame loop (Engine) that the host in example/ drives. No renderer, no sound device, no editor.
+// and a frame loop (Engine) that the host in example/ drives. No renderer, no sound device, no editor;
+// sound clips are placeholders that last one second.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,8 +23,6 @@ namespace UnityEngine
         internal static int loading;
         internal static float fixedAcc;
         internal static bool inFixed;
-        public static List<string> log = new List<string>();
-        public static bool echo;
 
         public static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed).ToList();
 
@@ -34,7 +33,7 @@ namespace UnityEngine
             foreach (var g in objects.ToList()) Destroy(g, 0f);
             objects.Clear(); behaviours.Clear(); pendingAwake.Clear(); delayedDestroy.Clear(); keys.Clear(); contacts.Clear();
             DG.Tweening.DOTween.active.Clear();
-            log.Clear(); loading = 0; fixedAcc = 0;
+            loading = 0; fixedAcc = 0;
             Time.time = Time.unscaledTime = 0; Time.timeScale = 1;
             Random.InitState(seed);
             PlayerPrefs.Open(prefsFile);
@@ -420,7 +419,7 @@ namespace UnityEngine
             var c = new Coroutine { name = name };
             if (!gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be started because the game object '" + gameObject.name + "' is inactive!");
                 return c;
             }
             c.stack.Push(routine);
@@ -483,7 +482,6 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => invokes.Add((methodName, Time.time + time, -1f));
         public void InvokeRepeating(string methodName, float time, float repeatRate) => invokes.Add((methodName, Time.time + time, repeatRate));
-        public void CancelInvoke() => invokes.Clear();
         public void CancelInvoke(string methodName) => invokes.RemoveAll(i => i.name == methodName);
         public static void print(object message) => Debug.Log(message);
     }
@@ -625,14 +623,9 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Write(message?.ToString());
-        public static void LogWarning(object message) => Write("Warning: " + message);
         public static void LogError(object message) => Write("Error: " + message);
 
-        static void Write(string s)
-        {
-            Engine.log.Add(s);
-            if (Engine.echo) Console.WriteLine(s);
-        }
+        static void Write(string s) => Console.WriteLine(s);
     }
 
     /// <summary>Saved values, kept in a text file so that the next start reads what the last one saved.</summary>
@@ -683,7 +676,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => pointerDown;
     }
 
-    public enum SystemLanguage { English, Russian, Korean }
+    public enum SystemLanguage { English, Korean }
 
     public static class Application
     {
@@ -841,9 +834,8 @@ namespace UnityEngine
     public abstract class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
 
-        internal Vector2 Center => (Vector2)transform.position + Vector2.Scale(offset, transform.lossyScale);
+        internal Vector2 Center => (Vector2)transform.position;
         internal abstract Vector2 HalfSize { get; }
 
         internal virtual bool Overlaps(Collider2D o) => Gap(o) < 0f;

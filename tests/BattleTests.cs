@@ -41,7 +41,7 @@ public class BattleTests : GameTest
         Until(() => GM.player.isDie, 10f);
         Assert.True(Get<Image>("HpBar/Hp").fillAmount <= 0f);
         Assert.Equal(0f, Time.timeScale);
-        Assert.Contains(Engine.log, line => line.StartsWith("Interstitial"));
+        Assert.Contains("Interstitial", Log);
         Assert.Equal(Vector3.one, Obj("Report").transform.localScale);
         Assert.All(Object.FindObjectsOfType<Animator>(), a => Assert.Equal(0f, a.speed));
     }

@@ -12,6 +12,9 @@ public abstract class GameTest : IDisposable
 {
     readonly string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
     readonly StringWriter output = new StringWriter();
+    readonly StringWriter console = new StringWriter();
+
+    protected GameTest() => Console.SetOut(console);
 
     /// <summary>Starts at the Loader scene with these saved values ("key=value"), or as a first run without any.</summary>
     protected void Start(params string[] saved)
@@ -40,11 +43,12 @@ public abstract class GameTest : IDisposable
     protected static T Get<T>(string name) => Host.Find(name).GetComponent<T>();
     protected static string Text(string name) => Get<TMP_Text>(name).text;
     protected static int Pref(string key) => PlayerPrefs.GetInt(key);
+    protected string Log => console.ToString();
     protected static int Count(string name) => Engine.Live().Count(g => g.name == name && g.activeInHierarchy);
 
     public void Dispose()
     {
         File.Delete(prefs);
-        Assert.DoesNotContain(Engine.log, line => line.Contains("Exception"));
+        Assert.DoesNotContain("Exception", Log);
     }
 }

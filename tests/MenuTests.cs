@@ -152,7 +152,7 @@ public class MenuTests : GameTest
         Start("language=1");
         Run("scene Menu", "tap Credits.Init", "tap Credits.Open_Rate");
         Assert.Equal("RATE US", Text("Credits/Rate"));
-        Assert.Contains("OpenURL market://details?id=com.examplestudio.toomba", Engine.log);
+        Assert.Contains("OpenURL market://details?id=com.examplestudio.toomba\n", Log);
     }
 
     [Fact]
