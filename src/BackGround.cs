@@ -25,9 +25,9 @@ public class BackGround : MonoBehaviour
     private void Update()
     {
         pos = trans.position;
-        // The result stays in pos and is not written back to the transform.
         pos.x = trans.position.x + (camTrans.position.x - trans.position.x) * 0.1f;
-        pos.y = trans.position.x + (camTrans.position.z - trans.position.z) * 0.1f;
+        pos.y = trans.position.y + (camTrans.position.y - trans.position.y) * 0.1f;
+        trans.position = pos;
     }
 
     private void ChangeSkin(GameObject ob, Vector3 pos, Vector3 scale, string mat)

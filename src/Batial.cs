@@ -53,7 +53,7 @@ public class Batial : MonoBehaviour
         for (int i = 0; i <= maxCount && i < enemies.Count; i++)
         {
             if (enemies[i].curHp > 0f) isAlive = true;
-            else if (enemies[i].isActive) enemies[i].Free();
+            else if (enemies[i].gameObject.activeSelf) enemies[i].Free();
         }
         if (isAlive || enemies.Count > maxCount + 1 && GM.curStage >= LM.maxNumStage) return;
         isCleared = true;

@@ -158,6 +158,10 @@ public class Boss_1 : EnemyBase
 				this.state = "launch";
 				this.numRocket++;
 				yield return new WaitForSeconds(0.25f);
+				if (this.numRocket >= this.rockets.Length)
+				{
+					break;
+				}
 			}
 			if (this.GM.isHaveSubWeapon[21])
 			{

@@ -47,7 +47,8 @@ public partial class BulletEn7 : MonoBehaviour
 			{
 				this.player.Damage_Physical((float)this.power, 0f);
 			}
-			this.Free();
+			this.isActive = false;
+			this.pool.AddToPool(base.gameObject);
 		}
 	}
 

@@ -23,6 +23,7 @@ public class Dron : MonoBehaviour
         power = powerA;
         numShot = 0;
         GM = GameManager.instance;
+        pos = transform.position;
         ampletuda = 0.3f;
         state = 1;
         target = new Vector3(GM.player.transform.position.x, GM.player.transform.position.y + 0.35f, GM.player.transform.position.z);

@@ -14,5 +14,5 @@ public class EnHp : MonoBehaviour
 
 	public Transform lineTransform;
 
-	private Vector2 scale;
+	private Vector3 scale;
 }

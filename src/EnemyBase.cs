@@ -75,6 +75,7 @@ public partial class EnemyBase : MonoBehaviour
 		else
 		{
 			this.curHp = 0f;
+			this.isActive = false;
 			if (this.hpLine != null)
 			{
 				this.hpLine.UpdateHp(this.curHp / this.maxHp);

@@ -26,6 +26,7 @@ public class GunBomb : MonoBehaviour, IPooledObject
         posVec3 = transform.position;
         QuickMath.Direction(start, finish, out dx, out c);
         QuickMath.Line(start, finish, out a, out b);
+        stopX = finish.x;
         posVec3 = transform.position + new Vector3(dx, a, 0);
         transform.position = posVec3;
     }

@@ -139,6 +139,7 @@ public partial class LevelManager : MonoBehaviour
 					}
 				}
 				this.prefabsArr[19].GetComponent<Loot>().level_id = num3;
+				this.loot_arr[17] = num3;
 				this.arrType[17] = 1;
 			}
 			// Saves before the stage-1 rolls below; only the first of them saves again.
@@ -158,6 +159,7 @@ public partial class LevelManager : MonoBehaviour
 					}
 				}
 				this.prefabsArr[19].GetComponent<Loot>().level_id = num3;
+				this.loot_arr[17] = num3;
 				this.arrType[17] = 1;
 				this.SaveLoot(this.level_id, this.loot_arr);
 			}
@@ -174,7 +176,7 @@ public partial class LevelManager : MonoBehaviour
 						flag5 = false;
 					}
 				}
-				this.loot_arr[17] = num3;
+				this.loot_arr[16] = num3;
 				this.prefabsArr[18].GetComponent<Loot>().level_id = num3;
 				this.arrType[16] = 1;
 			}
@@ -198,12 +200,11 @@ public partial class LevelManager : MonoBehaviour
 				this.prefabsArr[l + 2].GetComponent<Loot>().start = false;
 			}
 		}
-		// The last two prefabs read loot_arr[17] and [18] with types from arrType[16] and [17],
-		// one index apart.
-		this.prefabsArr[18].GetComponent<Loot>().level_id = this.loot_arr[17];
+		// The last two prefabs take slots 16 and 17 again, with any special loot rolled above.
+		this.prefabsArr[18].GetComponent<Loot>().level_id = this.loot_arr[16];
 		this.prefabsArr[18].GetComponent<Loot>().type = this.arrType[16];
 		this.prefabsArr[18].GetComponent<Loot>().start = false;
-		this.prefabsArr[19].GetComponent<Loot>().level_id = this.loot_arr[18];
+		this.prefabsArr[19].GetComponent<Loot>().level_id = this.loot_arr[17];
 		this.prefabsArr[19].GetComponent<Loot>().type = this.arrType[17];
 		this.prefabsArr[19].GetComponent<Loot>().start = false;
 	}

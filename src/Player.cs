@@ -217,14 +217,14 @@ public class Player : MonoBehaviour
 				// During these states each hit adds punch to defAdd, so defence grows with
 				// repeated hits until another state clears it.
 				this.GM.defAdd += punch;
-				this.curHp -= n - ((float)this.GM.defence * 0.05f * this.GM.levelDef + this.GM.defAdd);
+				this.curHp -= Mathf.Max(0f, n - ((float)this.GM.defence * 0.05f * this.GM.levelDef + this.GM.defAdd));
 				this.hpBar.UpdateHp(this.curHp / this.maxHp, this.curHp.ToString("0"));
 			}
 			else
 			{
 				this.GM.defAdd = 0f;
 				// Outside these states damage is 1.5 times n and defAdd is cleared first.
-				this.curHp -= n * 1.5f - ((float)this.GM.defence * 0.05f * this.GM.levelDef + this.GM.defAdd);
+				this.curHp -= Mathf.Max(0f, n * 1.5f - ((float)this.GM.defence * 0.05f * this.GM.levelDef + this.GM.defAdd));
 				this.hpBar.UpdateHp(this.curHp / this.maxHp, this.curHp.ToString("0"));
 			}
 			if (this.curHp <= 0f)

@@ -33,8 +33,8 @@ public class SpellElectro : MonoBehaviour
             if (Play.IsPlayerIn(colliders) < 20)
             {
                 colliders[Play.IsPlayerIn(colliders)].gameObject.GetComponent<Player>().Damage_Physical(power, 0f);
-                timer += 0.1f;
             }
+            timer += 0.1f;
             yield return new WaitForSeconds(0.1f);
         }
         StopCoroutine(Damage());

@@ -42,14 +42,14 @@ public class SpellMegaBomb : MonoBehaviour
         transform.Rotate(0, 90, 0);
 
         Vector3 targetUp = Camera.main.transform.position - transform.position;
-        // A Lerp factor of 0 returns transform.position unchanged, so up is set to the bomb's own
-        // position, not to targetUp.
-        transform.up = Vector3.Lerp(transform.position, targetUp, 0.0f);
+        transform.up = targetUp;
 
         // Falls at 10 units per second, e.g. 0.2 units in a 0.02 s step.
         bomb.transform.position += new Vector3(0, -10, 0) * Time.deltaTime;
         if (bomb.transform.position.y <= -7)
         {
+            Free();
+
             ParticleSystem.EmissionModule em = ps.emission;
             em.enabled = true;
             ps.Play();
@@ -62,10 +62,6 @@ public class SpellMegaBomb : MonoBehaviour
                 // Unlike the laser and spike, this loop does not skip enemies at zero health.
                 enemy.Damage_Physical(GameManager.instance.GetBullet(true, power) * 50, 0f);
             }
-
-            // Free turns the emission off and stops the particles right after Play; the object
-            // itself lives 10 more seconds before it is destroyed.
-            Free();
 
             GetComponent<MeshRenderer>().enabled = false;
             GetComponent<BoxCollider2D>().enabled = false;

@@ -50,8 +50,7 @@ public class WeaponController : MonoBehaviour
     }
     private void Update()
     {
-        // A null, empty or "StopAttack" state halts firing; Stop sets "Stop", which is not in this
-        // list, so Update keeps counting shotDelay but no branch matches.
+        // A null, empty or "StopAttack" state halts firing; Stop sets "StopAttack".
         if (GM.pause > 0 || GM.player.isDie || state == null || state == "" || state == "StopAttack") return;
 
         if (Input.GetKeyDown("l"))
@@ -140,14 +139,12 @@ public class WeaponController : MonoBehaviour
         numShot = 5;
         for (int i = 0; i < numShot; i++)
         {
-            // Each pass takes two bullets from the pool; only the second is initialised, so the
-            // first keeps whatever state the pool left it in.
-            PooledObjectType type = pool.SpawnFromPool(PooledObjectType.Bullet, shotPoint.position, shotPoint.rotation).GetComponent<BulletBase>().PoolType;
-            BulletBase bullet = pool.SpawnFromPool(PooledObjectType.Bullet, shotPoint.position, shotPoint.rotation).GetComponent<BulletBase>();
+            PooledObjectType type = PooledObjectType.Bullet;
+            BulletBase bullet = pool.SpawnFromPool(type, shotPoint.position, shotPoint.rotation).GetComponent<BulletBase>();
             bullet.Init(laserPower);
             shotFX.Play();
             idSound = Random.Range(0, 1) + 8;
-            GM.SM.PlaySound("X5_" + idSound);
+            if (GM.SM != null) GM.SM.PlaySound("X5_" + idSound);
             yield return new WaitForSeconds(0.05f);
         }
         To_Normal_Attack();
@@ -159,7 +156,7 @@ public class WeaponController : MonoBehaviour
         numShot = 5;
         for (int i = 0; i < numShot; i++)
         {
-            PooledObjectType type = pool.SpawnFromPool(PooledObjectType.Laser, shotPoint.position, Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>().PoolType;
+            PooledObjectType type = PooledObjectType.Laser;
             BulletBase bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 0, 0), Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>();
             bullet.Init(megaPower);
             
@@ -226,7 +223,8 @@ public class WeaponController : MonoBehaviour
     }
     public void Stop()
     {
-        state = "Stop";
+        StopAllCoroutines();
+        state = "StopAttack";
         if (GM.SM != null) if (GM.SM.IsPlaying("Hyp-Pre")) GM.SM.Stop("Hyp-Pre");
         if (GM.SM != null) if (GM.SM.IsPlaying("Laser-Start")) GM.SM.Stop("Laser-Start");
     }

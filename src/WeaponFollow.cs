@@ -14,8 +14,8 @@ public class WeaponFollow : MonoBehaviour
         // gunPos holds the start local position, so aiming is at the player plus that offset.
         var look = GM.player.transform.position + gunPos;
         var dir = look - transform.position;
-        // Only the height gap tilts the gun: 30 degrees per unit, so 1 unit above gives 30
-        // degrees.
-        transform.rotation = Quaternion.Euler(dir.y * 30, 90f, 0f); 
+        // Only the height gap tilts the gun: 30 degrees per unit, so 1 unit above tilts it 30
+        // degrees up (a negative pitch about X).
+        transform.rotation = Quaternion.Euler(-dir.y * 30, 90f, 0f); 
     }
 }

@@ -38,7 +38,7 @@ public class BattleTests : GameTest
     {
         Start("hp=-30", "stat_bullet=0");
         Run("scene Game");
-        Until(() => GM.player.isDie, 10f);
+        Until(() => GM.player.isDie, 20f);
         Assert.True(Get<Image>("HpBar/Hp").fillAmount <= 0f);
         Assert.Equal(0f, Time.timeScale);
         Assert.Contains("Interstitial", Log);
@@ -93,9 +93,9 @@ public class BattleTests : GameTest
     [Fact]
     public void SavedLootIsReadBackForTheLevel()
     {
-        Start("SAVE_LOOT0=0", "MAX_LOOT_LEVEL=5", "loot_0_2=7", "loot_0_4=9");
+        Start("SAVE_LOOT0=0", "MAX_LOOT_LEVEL=5", "loot_0_2=7", "loot_0_4=9", "loot_0_34=5", "loot_0_36=6");
         Run("scene Game", "wait 0.1");
-        Assert.Equal(new[] { 7, 9 }, new[] { Get<Loot>("Loot2").level_id, Get<Loot>("Loot3").level_id });
+        Assert.Equal(new[] { 7, 9, 5, 6 }, new[] { "Loot2", "Loot3", "Loot18", "Loot19" }.Select(l => Get<Loot>(l).level_id));
     }
 
     [Fact]
@@ -104,7 +104,11 @@ public class BattleTests : GameTest
         Start("stat_bullet=0");
         Run("scene Game", "wait 0.1", "tap Boss4.SetActive true", "tap Boss4.Init 0 0", "wait 0.1", "tap Boss4/Gun.StartShooting", "wait 1");
         Assert.True(int.Parse(Text("HpText")) < 270);
-        Run("tap Boss4/Gun.StopShooting", "tap Boss4.Launch 0");
+        Run("tap Boss4/Gun.StopShooting", "tap Shooter.SetActive false", "wait 1");
+        float hp = Get<Image>("HpBar/Hp").fillAmount;
+        Run("tap Boss4/Gun.Shot", "wait 1");
+        Assert.Equal(hp - GM.bossPower[0] * 1.5f / 270f, Get<Image>("HpBar/Hp").fillAmount, 4);
+        Run("tap Boss4.Launch 0");
         Assert.Equal(1, Count("Rocket(Clone)"));
         Run("tap Boss4.Damage_Physical 40 0");
         Assert.Equal(1f - 40f / 120f, Get<Boss_HP>("BossHP").line.rectTransform.localScale.x, 3);

@@ -15,8 +15,10 @@ public class SpellTests : GameTest
         Assert.Equal(stage + 1, GM.curStage);
 
         Start("stat_bullet=0");
-        Run("scene Game", "wait 0.1", "key l", "wait 1");
-        Assert.Equal(1, GM.kills);
+        Run("scene Game", "wait 0.1", "tap Weapon.Stop", "key l", "wait 1");
+        Assert.Equal(0, GM.kills);
+        Run("tap Player.StopGunSpell", "key l", "wait 1");
+        Assert.True(GM.kills > 0);
 
         Start("stat_bullet=0");
         Run("scene Game", "wait 0.1");
@@ -44,6 +46,12 @@ public class SpellTests : GameTest
         hp = int.Parse(Text("HpText"));
         Run("tap Dron.Init 3", "tap Dron.Shooting", "wait 2");
         Assert.True(int.Parse(Text("HpText")) < hp);
+
+        Start("stat_bullet=0");
+        Run("scene Game", "wait 0.1");
+        Obj("Electro").transform.position = Obj("Fire").transform.position = new Vector3(0f, 50f, 0f);
+        Run("tap Electro.Activate 1", "tap Fire.Activate 1", "wait 2.6");
+        Assert.False(Obj("Electro").activeSelf || Obj("Fire").activeSelf);
     }
 
     [Fact]
