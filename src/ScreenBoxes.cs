@@ -181,6 +181,7 @@ public class ScreenBoxes : MonoBehaviour
         dialog.SetActive(false);
         btnOpen.SetActive(true);
         // Calls Move on this same component, so the box slides out again and the dialog reopens.
+        isBlock = false;
         gameObject.GetComponent<ScreenBoxes>().Move();
 
     }
@@ -278,6 +279,7 @@ public class ScreenBoxes : MonoBehaviour
     void SaveNewItem(int cid, int[] arr)
     {
         Debug.Log("new id -> " + cid);
+        if(SO.boxes[GM.level].awards.Length == 0) return;
 
         // Marks the award as owned; cid is 1-based and must stay within the level's awards.
         SO.boxes[GM.level].awards[cid - 1].status = 1;

@@ -192,9 +192,9 @@ public class ScreenCraft : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sorts the first max-id entries of one type by name, then suffixes each name that equals its
-	/// sorted predecessor. One counter runs across the whole type, so names A,A,B,B become A, A(1),
-	/// B, B(2). The name is changed on the shared ItemInfo entry itself. A type string other than
+	/// Sorts the first max-id entries of one type by name, then suffixes each name that equals the
+	/// first of its sorted run. One counter runs across the whole type, so names A,A,B,B become A,
+	/// A(1), B, B(2). The name is changed on the shared ItemInfo entry itself. A type string other than
 	/// the three handled does nothing.
 	/// </summary>
 	public void FindDoubles(string type)
@@ -208,13 +208,19 @@ public class ScreenCraft : MonoBehaviour
 			}
 			list.Sort((ItemInfo p1, ItemInfo p2) => p1.itemName.CompareTo(p2.itemName));
 			int num = 0;
+			int first = 0;
 			for (int j = 0; j < list.Count - 1; j++)
 			{
-				// Only neighbours are compared, which is why the list is sorted by name first.
-				if (list[j].itemName == list[j + 1].itemName)
+				// Each name is compared with the first of its run, which is why the list is sorted by
+				// name first.
+				if (list[first].itemName == list[j + 1].itemName)
 				{
 					list[j + 1].itemName = list[j + 1].itemName + "(" + (num + 1).ToString() + ")";
 					num++;
+				}
+				else
+				{
+					first = j + 1;
 				}
 			}
 			for (int k = 0; k < list.Count; k++)
@@ -230,12 +236,17 @@ public class ScreenCraft : MonoBehaviour
 			}
 			list.Sort((ItemInfo p1, ItemInfo p2) => p1.itemName.CompareTo(p2.itemName));
 			int num2 = 0;
+			int first = 0;
 			for (int m = 0; m < list.Count - 1; m++)
 			{
-				if (list[m].itemName == list[m + 1].itemName)
+				if (list[first].itemName == list[m + 1].itemName)
 				{
 					list[m + 1].itemName = list[m + 1].itemName + "(" + (num2 + 1).ToString() + ")";
 					num2++;
+				}
+				else
+				{
+					first = m + 1;
 				}
 			}
 			for (int n = 0; n < list.Count; n++)
@@ -251,12 +262,17 @@ public class ScreenCraft : MonoBehaviour
 			}
 			list.Sort((ItemInfo p1, ItemInfo p2) => p1.itemName.CompareTo(p2.itemName));
 			int num4 = 0;
+			int first = 0;
 			for (int num5 = 0; num5 < list.Count - 1; num5++)
 			{
-				if (list[num5].itemName == list[num5 + 1].itemName)
+				if (list[first].itemName == list[num5 + 1].itemName)
 				{
 					list[num5 + 1].itemName = list[num5 + 1].itemName + "(" + (num4 + 1).ToString() + ")";
 					num4++;
+				}
+				else
+				{
+					first = num5 + 1;
 				}
 			}
 			for (int num6 = 0; num6 < list.Count; num6++)

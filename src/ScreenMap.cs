@@ -78,15 +78,6 @@ public class ScreenMap : MonoBehaviour
 
         }
         else ind_1.SetActive(false);
-        if (ind_1.activeSelf || ind_3.activeSelf)
-        {
-            ind_2.SetActive(true);
-
-        }
-        else
-        {
-            ind_2.SetActive(false);
-        }
 
 
         if (BoxNotErned(PlayerPrefs.GetInt("chest")) || BoxNotErned(PlayerPrefs.GetInt("box")))
@@ -101,6 +92,15 @@ public class ScreenMap : MonoBehaviour
             {
                 item.SetActive(false);
             }
+        }
+        if (ind_1.activeSelf || ind_3.activeSelf)
+        {
+            ind_2.SetActive(true);
+
+        }
+        else
+        {
+            ind_2.SetActive(false);
         }
         marker.SetActive(false);
         if (PlayerPrefs.GetInt("boss") == 1)

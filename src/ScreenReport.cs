@@ -46,7 +46,7 @@ public class ScreenReport : MonoBehaviour
         stepProgress = 100f / (24 - GM.level);
         curProgress = 0;
 
-        stepScrap = ((24 - GM.level) * GM.newScrap) / 100f;
+        stepScrap = GM.newScrap / 100f;
         curScrap = 0;
 
         StartCoroutine(Counter());
@@ -75,7 +75,7 @@ public class ScreenReport : MonoBehaviour
             num++;
             if (num < 0) num = 0;
             numProgress.text = progresPercent + "%";
-            curScrap += 0.5f;
+            curScrap += 0.5f * stepScrap;
             numScrap.text = Mathf.RoundToInt(curScrap).ToString();
         }
         PlayerPrefs.SetInt("scrap", PlayerPrefs.GetInt("scrap") + GM.newScrap);

@@ -28,6 +28,7 @@ public class BattleTests : GameTest
         Assert.Equal(3 * (100 + 150 + 200), GM.newScrap);
         Run("wait 4");
         Assert.Equal("100%", Text("ProgressValue"));
+        Assert.Equal("1350", Text("ScrapValue"));
         Assert.Equal(1350, Pref("scrap"));
         Run("tap Report.Continue", "wait 0.6");
         Assert.Equal("Menu", SceneManager.current);

@@ -37,8 +37,11 @@ public class CraftTests : GameTest
     public void CraftSortsAndNumbersItemsMergesTwoEqualOnesAndEquipsTheNewOne()
     {
         Start();
-        Run("scene Game", "wait 0.1", "tap SettingGame.SetActive true", "wait 0.1");
+        Run("scene Game", "wait 0.1");
+        GM.dataMaster.armorList[1].itemName = "Plates";
+        Run("tap SettingGame.SetActive true", "wait 0.1");
         Assert.Equal(new[] { "Crown", "Helmet", "Helmet(1)", "Horns" }, GM.dataMaster.helmetList.Select(i => i.itemName));
+        Assert.Equal(new[] { "Plates", "Plates(1)", "Plates(2)", "Shell" }, GM.dataMaster.armorList.Select(i => i.itemName));
         Assert.True(Obj("HelmetField").activeSelf && !Obj("ArmorField").activeSelf);
         Assert.Equal(2, Count("Cell(Clone)"));
         Run("drag HelmetField/Cell(Clone) HelmetField/Cell(Clone)#1");

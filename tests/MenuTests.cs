@@ -55,7 +55,8 @@ public class MenuTests : GameTest
         Assert.False(Obj("Map").activeInHierarchy);
         Assert.Equal(550, Pref("scrap"));
         Assert.Equal("You have been present 50 crashes and item 1 - Find and get gift!", Text("Boxes/Info"));
-        Run("wait 0.1", "tap Boxes.Move", "wait 1.5");
+        Run("wait 0.1", "tap Boxes.Move", "wait 1.5", "tap Boxes.Close_Dialog", "wait 1.5");
+        Assert.True(Obj("Boxes/Dialog").activeSelf);
         Assert.Equal("100", Text("Boxes/Dialog/Cost"));
         Run("tap Boxes.Open_Dialog");
         Assert.Equal(450, Pref("scrap"));
@@ -88,6 +89,20 @@ public class MenuTests : GameTest
         Assert.Equal(1, GM.temp_score);
         Assert.Equal(0, Pref("level"));
         Assert.Equal(2, Pref("newItemId"));
+
+        var awards = SO.boxes[1].awards;
+        SO.boxes[1].awards = new SO.AwardInfo[0];
+        try
+        {
+            Start("level=1");
+            Run("scene Menu", "wait 0.1", "tap Map.Boxes", "wait 0.1", "tap Boxes.Move", "wait 1.5", "tap Boxes.Open_Dialog", "tap Boxes.ShowAd", "wait 7");
+            Assert.Equal("Mining complete! You have been awarding 100 crashes!", Text("Boxes/Result"));
+            Assert.Equal(1, Pref("newItemId"));
+        }
+        finally
+        {
+            SO.boxes[1].awards = awards;
+        }
     }
 
     [Fact]
