@@ -8,10 +8,12 @@ public class ETFXLightFade : MonoBehaviour {
 
     private Light li;
     private float initIntensity;
+    private float startTime;
 	
     void Start () {;
         li = GetComponent<Light>();
         initIntensity = li.intensity;
+        startTime = Time.time;
     }
 		
     void Update () {
@@ -24,9 +26,8 @@ public class ETFXLightFade : MonoBehaviour {
             Destroy (gameObject);
             return;
         }else{
-            // Time.time counts from game start, not spawn, so an effect made later begins already
-            // dimmed; after life seconds it is 0.
-            li.intensity = Mathf.Lerp (initIntensity, 0, Time.time / life);
+            // Fades from spawn; after life seconds it is 0.
+            li.intensity = Mathf.Lerp (initIntensity, 0, (Time.time - startTime) / life);
         }
     }
 }

@@ -6,9 +6,8 @@ public class ETFXPitchRandomizer : MonoBehaviour {
 	public float randomPercent = 10f;
 
 	void Start () {
-		// 10 percent shifts pitch by up to ±0.1, added to the current pitch rather than scaled by
-		// it.
-		GetComponent<AudioSource>().pitch += Random.Range(-randomPercent/100, randomPercent/100);
+		// 10 percent shifts pitch by up to ±10 percent of the current pitch.
+		GetComponent<AudioSource>().pitch *= 1 + Random.Range(-randomPercent/100, randomPercent/100);
 	}
 }
 }

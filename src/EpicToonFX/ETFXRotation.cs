@@ -15,9 +15,6 @@ public class ETFXRotation : MonoBehaviour {
 		if(rotateSpace == spaceEnum.Local){
 			transform.Rotate(rotateVector * Time.deltaTime);
 		}else{
-			// All-zero quaternion is not a valid rotation; the world-space rotation is then
-			// applied to this reset value every frame, so the world option never builds up a spin.
-			transform.rotation = new Quaternion(0,0,0,0);
 			transform.Rotate(rotateVector * Time.deltaTime, Space.World);
 		}
 	}
