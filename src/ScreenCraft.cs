@@ -194,8 +194,8 @@ public class ScreenCraft : MonoBehaviour
 	/// <summary>
 	/// Sorts the first max-id entries of one type by name, then suffixes each name that equals the
 	/// first of its sorted run. One counter runs across the whole type, so names A,A,B,B become A,
-	/// A(1), B, B(2). The name is changed on the shared ItemInfo entry itself. A type string other than
-	/// the three handled does nothing.
+	/// A(1), B, B(2). The name is changed on the shared ItemInfo entry itself. A type string other
+	/// than the three handled does nothing.
 	/// </summary>
 	public void FindDoubles(string type)
 	{

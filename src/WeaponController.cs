@@ -139,8 +139,7 @@ public class WeaponController : MonoBehaviour
         numShot = 5;
         for (int i = 0; i < numShot; i++)
         {
-            PooledObjectType type = PooledObjectType.Bullet;
-            BulletBase bullet = pool.SpawnFromPool(type, shotPoint.position, shotPoint.rotation).GetComponent<BulletBase>();
+            BulletBase bullet = pool.SpawnFromPool(PooledObjectType.Bullet, shotPoint.position, shotPoint.rotation).GetComponent<BulletBase>();
             bullet.Init(laserPower);
             shotFX.Play();
             idSound = Random.Range(0, 1) + 8;
