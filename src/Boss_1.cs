@@ -64,7 +64,7 @@ public class Boss_1 : EnemyBase
 		{
 			this.delayTime = 1f;
 		}
-		this.t = (float)curLine;
+		this.t = curLine;
 		// The target takes x and y from waypoint 480 and sits 30 units before the z of the
 		// waypoint at mySequence.
 		this.target = new Vector3(GameObject.Find("PathManager").GetComponent<PathManager>().wayPathPosition[480].position.x, GameObject.Find("PathManager").GetComponent<PathManager>().wayPathPosition[480].position.y, GameObject.Find("PathManager").GetComponent<PathManager>().wayPathPosition[this.mySequence].position.z - 30f);
@@ -76,7 +76,7 @@ public class Boss_1 : EnemyBase
 		this.startY = this.target.y - this.magnitude;
 		// Each later spawn number starts 10 units further back in z: curNum 0 → −20, curNum 1 →
 		// −30. Note this uses the curNum argument, not the odd stored value.
-		base.transform.localPosition = new Vector3(this.target.x, (this.target.y - 14f) * this.distanceZ[0] * 10f, GameObject.Find("PathManager").GetComponent<PathManager>().wayPathPosition[(int)this.t].position.z - (float)(20 + curNum * 10));
+		base.transform.localPosition = new Vector3(this.target.x, (this.target.y - 14f) * this.distanceZ[0] * 10f, GameObject.Find("PathManager").GetComponent<PathManager>().wayPathPosition[(int)this.t].position.z - (20 + curNum * 10));
 		Vector3 localPosition = this.target;
 		localPosition.y -= 1f;
 		this.effectBlue.transform.localPosition = localPosition;
@@ -142,7 +142,7 @@ public class Boss_1 : EnemyBase
 		yield return new WaitForSeconds(3.9f);
 		// Firing stops once two parts are destroyed or the rockets run out. When sub-weapon 21 is
 		// owned, each launch is preceded by a 1 s boost pause.
-		while (this.numRocket < this.rockets.Length && (float)this.totalDamaged < 2f)
+		while (this.numRocket < this.rockets.Length && this.totalDamaged < 2)
 		{
 			// On even counts one extra rocket is launched before the common one below, so rockets
 			// tend to leave in pairs 0.25 s apart.
@@ -180,7 +180,7 @@ public class Boss_1 : EnemyBase
 	private IEnumerator Explosion()
 	{
 		yield return new WaitForSeconds(8f);
-		while (this.numExplosion < 20 && (float)this.totalDamaged < 2f)
+		while (this.numExplosion < 20 && this.totalDamaged < 2)
 		{
 			// Explosion copies are parented to the first rocket at random local offsets. Their
 			// Rocket script is disabled, so they stay in place.

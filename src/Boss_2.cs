@@ -110,7 +110,7 @@ public class Boss_2 : EnemyBase
 		// The counter is reset on every call, so each call fires at most one bullet, and only
 		// while curHp is above zero.
 		this.numShoot = 0;
-		if (this.numShoot < 20 && (float)this.curHp > 0f)
+		if (this.numShoot < 20 && this.curHp > 0f)
 		{
 			Transform transform = this.shotPoint_1;
 			this.numShoot++;
@@ -125,7 +125,7 @@ public class Boss_2 : EnemyBase
 	public void Soot_2()
 	{
 		this.numShoot = 0;
-		if (this.numShoot < 20 && (float)this.curHp > 0f)
+		if (this.numShoot < 20 && this.curHp > 0f)
 		{
 			Transform transform = this.shotPoint_2;
 			this.numShoot++;
@@ -141,7 +141,7 @@ public class Boss_2 : EnemyBase
 		yield return new WaitForSeconds(8f);
 		// This shares numShoot with Soot_1 and Soot_2, so their resets restart this count too. The
 		// loop stops after 20 shots or once two parts are destroyed.
-		while (this.numShoot < 20 && (float)this.totalDamaged < 2f)
+		while (this.numShoot < 20 && this.totalDamaged < 2)
 		{
 			Transform transform = this.shotPoint_1;
 			this.numShoot++;

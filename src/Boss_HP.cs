@@ -17,7 +17,7 @@ public class Boss_HP : MonoBehaviour
 	public void ChangeStatus()
 	{
 		this.myBoss.UpdateData();
-		this.UpdateLine(1f - (float)this.myBoss.totalDamaged / (float)this.myBoss.parts.Length);
+		this.UpdateLine(1f - (float)this.myBoss.totalDamaged / this.myBoss.parts.Length);
 		this.isChanged = false;
 	}
 

@@ -41,11 +41,11 @@ public partial class BulletEn7 : MonoBehaviour
 			}
 			else if (!this.GM.isBossLine)
 			{
-				this.player.Damage_Physical((float)this.power, 0f);
+				this.player.Damage_Physical(this.power, 0f);
 			}
 			else
 			{
-				this.player.Damage_Physical((float)this.power, 0f);
+				this.player.Damage_Physical(this.power, 0f);
 			}
 			this.isActive = false;
 			this.pool.AddToPool(base.gameObject);

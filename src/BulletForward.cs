@@ -50,7 +50,7 @@ public partial class BulletForward : MonoBehaviour
 			}
 			else
 			{
-				this.player.Damage_Physical((float)this.power, 0f);
+				this.player.Damage_Physical(this.power, 0f);
 			}
 			if (this.fx_type != PooledObjectType.None)
 			{

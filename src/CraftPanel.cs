@@ -46,7 +46,7 @@ public class CraftPanel : MonoBehaviour
 			{
 				this.cellArr[i] = UnityEngine.Object.Instantiate<GameObject>(this.cellprefab);
 				this.cellArr[i].transform.SetParent(base.transform, false);
-				this.cellArr[i].transform.localPosition = new Vector3((float)(i % 7) * 1.2f, (float)(-(float)(i / 7)) * 1.2f, 0f);
+				this.cellArr[i].transform.localPosition = new Vector3(i % 7 * 1.2f, -(i / 7) * 1.2f, 0f);
 				Cell component = this.cellArr[i].GetComponent<Cell>();
 				component.Init(i, this.arr[i], this.type);
 				component.change_image();

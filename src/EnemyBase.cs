@@ -13,30 +13,30 @@ public partial class EnemyBase : MonoBehaviour
 		this.curHp = this.maxHp;
 		// Past the speed table, speed follows 50 + (50 * line % 150), since % binds before +; line
 		// 4 gives 50 + 50 = 100.
-		this.curSpeed = (float)((curLine < gl.EnemySpeedRandomForLine.Length) ? ((int)gl.EnemySpeedRandom * gl.EnemySpeedRandomForLine[curLine]) : (50 + 50 * curLine % 150));
+		this.curSpeed = (curLine < gl.EnemySpeedRandomForLine.Length) ? ((int)gl.EnemySpeedRandom * gl.EnemySpeedRandomForLine[curLine]) : (50 + 50 * curLine % 150);
 		this.attackDelay = this.attackTime;
 		// attackDelay copies attackTime, then drops 0.01 per unit of line times 4 plus rounded
 		// speed times 0.05; line 2 at speed 100 gives (8 + 5) * 0.01 = 0.13.
-		this.attackDelay -= ((float)(curLine * 4) + (float)Mathf.RoundToInt(this.curSpeed * 0.05f)) * 0.01f;
+		this.attackDelay -= (curLine * 4 + Mathf.RoundToInt(this.curSpeed * 0.05f)) * 0.01f;
 		// Each line cuts the interval by 20 percent; from line 5 on it reaches zero or below, so
 		// attacks fire every tick.
-		this.attackTime -= this.attackTime * (0.2f * (float)curLine);
+		this.attackTime -= this.attackTime * (0.2f * curLine);
 		this.resetAttackTime = this.attackTime;
-		HC.hcAddGetName((float)curLine, 39);
+		HC.hcAddGetName(curLine, 39);
 		this.isActive = true;
 	}
 
 	public virtual void UpdateData()
 	{
-		this.maxHp = (float)this.GM.EnStat[this.enemyId]["life"];
+		this.maxHp = this.GM.EnStat[this.enemyId]["life"];
 		this.attackTime = this.GM.EnStat[this.enemyId]["attackTime"];
 		this.power = this.GM.EnStat[this.enemyId]["power"];
 		this.layName = "TAKE 00" + UnityEngine.Random.Range(1, 10);
-		this.attackDistanse = (float)UnityEngine.Random.Range(75, 90);
+		this.attackDistanse = UnityEngine.Random.Range(75, 90);
 		// Experience range grows with id: id 2 gives 10 to 14, since the upper bound of the
 		// integer Range is excluded.
 		this.exp = UnityEngine.Random.Range(5 * this.enemyId, 5 * (this.enemyId + 1));
-		this.coins = (int)((float)((this.enemyId + 1) * 50) * gl.isPremiumMult);
+		this.coins = (int)((this.enemyId + 1) * 50 * gl.isPremiumMult);
 		this.numSound = this.GM.EnStat[this.enemyId]["numSound"];
 		this.isFree = false;
 	}

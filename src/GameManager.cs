@@ -314,7 +314,7 @@ public class GameManager : MonoBehaviour
 
 	public float GetBullet(bool isSpell, int power)
 	{
-		return (float)power;
+		return power;
 	}
 
 	/// <summary>
@@ -381,7 +381,7 @@ public class GameManager : MonoBehaviour
 		{
 			for (int j = 0; j < this.loot_boxesArr.GetLength(1); j++)
 			{
-				GameManager.Int(save, string.Concat(new object[] { "loot_", i, "_", j }), ref this.loot_boxesArr[i, j]);
+				GameManager.Int(save, "loot_" + i + "_" + j, ref this.loot_boxesArr[i, j]);
 			}
 		}
 	}

@@ -26,7 +26,7 @@ public partial class LevelManager : MonoBehaviour
 		// Element 1 of prefabsArr must carry a Batial; it gets one less than the wave length, so a
 		// one-entry wave gives 0.
 		this.prefabsArr[1].GetComponent<Batial>().maxCount = instance.levels[instance.curMap].wave[instance.curLevel].Length - 1;
-		this.prefabsArr[1].GetComponent<Batial>().speedX = (float)instance.levels[instance.curMap].enemySpeed;
+		this.prefabsArr[1].GetComponent<Batial>().speedX = instance.levels[instance.curMap].enemySpeed;
 	}
 
 	private void Start()
@@ -247,7 +247,7 @@ public partial class LevelManager : MonoBehaviour
 	{
 		// Each created id adds 100 / maxCreateId percent; with maxCreateId 20 and curCreateId 5,
 		// that is 25.
-		this.progress.UpdateLine(100f / (float)this.maxCreateId * (float)this.curCreateId);
+		this.progress.UpdateLine(100f / this.maxCreateId * this.curCreateId);
 	}
 
 	public void GenerationLevel()

@@ -28,19 +28,19 @@ public class Player : MonoBehaviour
 			this.GM.PickAccessory(this.GM.accessoryType);
 		}
 		// Base HP of 170; hp 2 with levelHp 1 and no accessory gives 180.
-		this.maxHp = (this.curHp = 170f + (float)this.GM.hp * 5f * this.GM.levelHp + (float)accessoryHp * 5f * this.GM.accessoryLevel);
+		this.maxHp = (this.curHp = 170f + this.GM.hp * 5f * this.GM.levelHp + accessoryHp * 5f * this.GM.accessoryLevel);
 		this.bitePower = 5 + this.GM.stat_punch + accessoryPunch;
 		this.punchPower = 25 + this.GM.stat_punch * 3 + accessoryPunch * 3;
 		// Starts at 85 percent speed; MoveForvard restores full GM.stat_speed once the clip ends.
 		this.speedX = this.GM.stat_speed * 0.85f;
 		// Each weapon level cuts punchSpeed by 5 percent of the base: level 4 gives 0.3 / 1.2 =
 		// 0.25.
-		float num = 1f + 0.05f * (float)this.GM.curWeaponLevel;
-		int num2 = (int)((float)this.GM.defence * 0.05f * this.GM.levelDef);
+		float num = 1f + 0.05f * this.GM.curWeaponLevel;
+		int num2 = (int)(this.GM.defence * 0.05f * this.GM.levelDef);
 		// The cast truncates before the times 5, so the accessory bonus moves in steps of 5.
-		int num3 = (int)((float)accessoryDef * 0.02f * this.GM.accessoryLevel) * 5;
-		this.curHp += (float)(num2 + num3);
-		this.maxHp += (float)(num2 + num3);
+		int num3 = (int)(accessoryDef * 0.02f * this.GM.accessoryLevel) * 5;
+		this.curHp += num2 + num3;
+		this.maxHp += num2 + num3;
 		this.punchSpeed = 0.3f / num;
 		this.helmet.sprite = this.pool.useItems("helmet", this.GM.helmet_id);
 		this.jaw.sprite = this.pool.useItems("jaw", this.GM.stat_jaw);
@@ -120,7 +120,7 @@ public class Player : MonoBehaviour
 		this.isContactPunch = false;
 		this.isPunch = true;
 		// The green channel scales with stat_jaw: 17 gives 0.2, 0 gives pure red.
-		this.teethFX.startColor = new Color(1f, 0.2f * ((float)this.GM.stat_jaw / 17f), 0f, 1f);
+		this.teethFX.startColor = new Color(1f, 0.2f * (this.GM.stat_jaw / 17f), 0f, 1f);
 	}
 
 	public void PunchAttack()
@@ -217,14 +217,14 @@ public class Player : MonoBehaviour
 				// During these states each hit adds punch to defAdd, so defence grows with
 				// repeated hits until another state clears it.
 				this.GM.defAdd += punch;
-				this.curHp -= Mathf.Max(0f, n - ((float)this.GM.defence * 0.05f * this.GM.levelDef + this.GM.defAdd));
+				this.curHp -= Mathf.Max(0f, n - (this.GM.defence * 0.05f * this.GM.levelDef + this.GM.defAdd));
 				this.hpBar.UpdateHp(this.curHp / this.maxHp, this.curHp.ToString("0"));
 			}
 			else
 			{
 				this.GM.defAdd = 0f;
 				// Outside these states damage is 1.5 times n and defAdd is cleared first.
-				this.curHp -= Mathf.Max(0f, n * 1.5f - ((float)this.GM.defence * 0.05f * this.GM.levelDef + this.GM.defAdd));
+				this.curHp -= Mathf.Max(0f, n * 1.5f - (this.GM.defence * 0.05f * this.GM.levelDef + this.GM.defAdd));
 				this.hpBar.UpdateHp(this.curHp / this.maxHp, this.curHp.ToString("0"));
 			}
 			if (this.curHp <= 0f)

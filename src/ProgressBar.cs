@@ -43,7 +43,7 @@ public class ProgressBar : MonoBehaviour
                 // The bar creeps 0.3 points per physics step, so at the default 50 steps per
                 // second a full 0..100 fill takes about 6.7 seconds.
                 curP += 0.3f;
-                line.fillAmount = (float)curP/100;
+                line.fillAmount = curP/100;
                 persentTxt.text = Mathf.Round(curP) + "%";
                 
                 if (line.fillAmount >= 1)

@@ -20,7 +20,7 @@ public class ScreenLoader : MonoBehaviour
 		for (int i = 0; i < steps.Length; i++)
 		{
 			steps[i]();
-			this.t = (float)(i + 1) / (float)steps.Length;
+			this.t = (float)(i + 1) / steps.Length;
 			this.slider.value = this.t;
 			yield return null;
 		}
