@@ -44,10 +44,9 @@ public class Boss4gun : MonoBehaviour
 
 	public void Shot()
 	{
-		Transform transform = this.shotPoint;
 		this.numShot++;
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, transform.position, transform.rotation);
-		gameObject.GetComponent<BulletEn7>().Init(transform.position, this.power);
+		GameObject bullet = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, this.shotPoint.position, this.shotPoint.rotation);
+		bullet.GetComponent<BulletEn7>().Init(this.shotPoint.position, this.power);
 	}
 
 	private GameManager GM;

@@ -108,13 +108,7 @@ public class Boss_1 : EnemyBase
 					Debug.LogError("Boss_Damage");
 					this.boss_hp.isChanged = true;
 					this.boss_hp.ChangeStatus();
-					Debug.Log(string.Concat(new string[]
-					{
-						"boss_hp.myBoss = ",
-						this.boss_hp.myBoss.ToString(),
-						" base = ",
-						base.gameObject.name.ToString()
-					}));
+					Debug.Log("boss_hp.myBoss = " + this.boss_hp.myBoss.ToString() + " base = " + base.gameObject.name.ToString());
 					break;
 				}
 			}

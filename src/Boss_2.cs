@@ -112,11 +112,10 @@ public class Boss_2 : EnemyBase
 		this.numShoot = 0;
 		if (this.numShoot < 20 && this.curHp > 0f)
 		{
-			Transform transform = this.shotPoint_1;
 			this.numShoot++;
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, transform.position, transform.rotation);
+			GameObject bullet = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, this.shotPoint_1.position, this.shotPoint_1.rotation);
 			// Bullet power here is fixed at 120 and does not depend on the stage.
-			gameObject.GetComponent<BulletEn7>().Init(transform.position, 120);
+			bullet.GetComponent<BulletEn7>().Init(this.shotPoint_1.position, 120);
 			this.myAudio.clip = this.GM.SM.audioArr[4];
 			this.myAudio.Play();
 		}
@@ -127,10 +126,9 @@ public class Boss_2 : EnemyBase
 		this.numShoot = 0;
 		if (this.numShoot < 20 && this.curHp > 0f)
 		{
-			Transform transform = this.shotPoint_2;
 			this.numShoot++;
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, transform.position, transform.rotation);
-			gameObject.GetComponent<BulletEn7>().Init(transform.position, 120);
+			GameObject bullet = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, this.shotPoint_2.position, this.shotPoint_2.rotation);
+			bullet.GetComponent<BulletEn7>().Init(this.shotPoint_2.position, 120);
 			this.myAudio.clip = this.GM.SM.audioArr[4];
 			this.myAudio.Play();
 		}
@@ -143,11 +141,10 @@ public class Boss_2 : EnemyBase
 		// loop stops after 20 shots or once two parts are destroyed.
 		while (this.numShoot < 20 && this.totalDamaged < 2)
 		{
-			Transform transform = this.shotPoint_1;
 			this.numShoot++;
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, transform.position, transform.rotation);
+			GameObject bullet = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, this.shotPoint_1.position, this.shotPoint_1.rotation);
 			// These final-phase bullets carry a fixed power of 2000.
-			gameObject.GetComponent<BulletEn7>().Init(transform.position, 2000);
+			bullet.GetComponent<BulletEn7>().Init(this.shotPoint_1.position, 2000);
 			this.myAudio.clip = this.GM.SM.audioArr[9];
 			this.myAudio.Play();
 			yield return new WaitForSeconds(0.25f);

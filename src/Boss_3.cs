@@ -47,10 +47,10 @@ public partial class Boss_3 : EnemyBase
 		}
 		// Overkill damage clamps health to zero; isAlive flips once, so later hits return early
 		// and the death sequence starts only once.
-		float num = this.curHp - n;
-		if (num > 0f)
+		float hpLeft = this.curHp - n;
+		if (hpLeft > 0f)
 		{
-			this.curHp = num;
+			this.curHp = hpLeft;
 		}
 		else
 		{

@@ -43,10 +43,10 @@ public partial class Boss_4 : EnemyBase
 		{
 			return;
 		}
-		float num = this.curHp - n;
-		if (num > 0f)
+		float hpLeft = this.curHp - n;
+		if (hpLeft > 0f)
 		{
-			this.curHp = num;
+			this.curHp = hpLeft;
 		}
 		else
 		{
@@ -134,14 +134,14 @@ public partial class Boss_4 : EnemyBase
 		// LookAt points the forward axis at the player; keeping only z plus 90 degrees flattens it
 		// back to a 2D rotation.
 		this.rockets[n].eulerAngles = new Vector3(0f, 0f, this.rockets[n].eulerAngles.z + 90f);
-		GameObject gameObject = Object.Instantiate<GameObject>(this.rocketPrefab);
-		RocketEnemy component = gameObject.GetComponent<RocketEnemy>();
-		component.transform.position = this.rockets[n].position;
-		component.transform.rotation = this.rockets[n].rotation;
+		GameObject rocket = Object.Instantiate<GameObject>(this.rocketPrefab);
+		RocketEnemy rocketEnemy = rocket.GetComponent<RocketEnemy>();
+		rocketEnemy.transform.position = this.rockets[n].position;
+		rocketEnemy.transform.rotation = this.rockets[n].rotation;
 		// The rocket flies 5 units along its facing over 0.6 seconds; n must be a valid index into
 		// rockets.
-		Vector3 vector = (Quaternion.Euler(0f, 0f, 90f) * this.rockets[n].rotation).ToVector3().normalized * 5f;
-		gameObject.transform.DOMove(this.rockets[n].position + vector, 0.6f, false);
+		Vector3 offset = (Quaternion.Euler(0f, 0f, 90f) * this.rockets[n].rotation).ToVector3().normalized * 5f;
+		rocket.transform.DOMove(this.rockets[n].position + offset, 0.6f, false);
 	}
 
 	private Boss_HP boss_hp;

@@ -47,9 +47,9 @@ public class CraftPanel : MonoBehaviour
 				this.cellArr[i] = UnityEngine.Object.Instantiate<GameObject>(this.cellprefab);
 				this.cellArr[i].transform.SetParent(base.transform, false);
 				this.cellArr[i].transform.localPosition = new Vector3(i % 7 * 1.2f, -(i / 7) * 1.2f, 0f);
-				Cell component = this.cellArr[i].GetComponent<Cell>();
-				component.Init(i, this.arr[i], this.type);
-				component.change_image();
+				Cell cell = this.cellArr[i].GetComponent<Cell>();
+				cell.Init(i, this.arr[i], this.type);
+				cell.change_image();
 			}
 		}
 		this.CheckTutorialHand();
@@ -57,9 +57,9 @@ public class CraftPanel : MonoBehaviour
 
 	public void ChangeHandDirection()
 	{
-		Vector3 vector = this.firstVec3;
+		Vector3 first = this.firstVec3;
 		this.firstVec3 = this.secondVec3;
-		this.secondVec3 = vector;
+		this.secondVec3 = first;
 		this.hand.transform.position = this.firstVec3;
 	}
 

@@ -38,8 +38,7 @@ public class En_14 : EnemyBase
 				{
 					if (c == 'S')
 					{
-						bool flag = GameManager.instance.findPlayerDis(transform) < 10f;
-						if (flag)
+						if (GameManager.instance.findPlayerDis(transform) < 10f)
 						{
 							StartCoroutine(AttackFire());
 							yield return new WaitForSeconds(4f);

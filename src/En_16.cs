@@ -25,7 +25,7 @@ public class En_16 : Enemy_Shooter_2
 		// In "Start" neither 'F' nor an upper-case 'A' occurs, so nothing fires until state holds
 		// those letters.
 		state = "Start";
-		num = 0;
+		numShot = 0;
 		for (;;)
 		{
 			foreach (char c in state)
@@ -47,11 +47,11 @@ public class En_16 : Enemy_Shooter_2
 						bullet.transform.localPosition = Vector3.zero;
 						// Below 10 units the burst starts, and the 4 s wait covers all six shots
 						// (5 × 0.2 = 1 s) plus a pause.
-						if (num++ == 0)
+						if (numShot++ == 0)
 						{
 							yield return new WaitForSeconds(3f);
 						}
-						else if (num % 10 == 0)
+						else if (numShot % 10 == 0)
 						{
 							yield return new WaitForSeconds(1f);
 						}
@@ -87,15 +87,15 @@ public class En_16 : Enemy_Shooter_2
 	public override void Attack()
 	{
 		Quaternion rotation = Quaternion.Euler(0f, 0f, 0f);
-		GameObject gameObject = Instantiate(bulletPrefab);
-		gameObject.transform.position = shotPoint.position;
-		gameObject.transform.rotation = rotation;
-		gameObject.GetComponent<BulletEn7>().Init(shotPoint.position, power);
+		GameObject bullet = Instantiate(bulletPrefab);
+		bullet.transform.position = shotPoint.position;
+		bullet.transform.rotation = rotation;
+		bullet.GetComponent<BulletEn7>().Init(shotPoint.position, power);
 	}
 
 	private float timer = 3f;
 
-	private int num;
+	private int numShot;
 
 	private string state;
 

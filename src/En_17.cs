@@ -22,7 +22,7 @@ public class En_17 : Enemy_Shooter
 	private IEnumerator Shooting()
 	{
 		state = "Start";
-		num = 0;
+		numShot = 0;
 		for (;;)
 		{
 			foreach (char c in state)
@@ -31,8 +31,7 @@ public class En_17 : Enemy_Shooter
 				{
 					if (c == 'F')
 					{
-						bool flag = GameManager.instance.findPlayerDis(transform) < 20f;
-						if (flag)
+						if (GameManager.instance.findPlayerDis(transform) < 20f)
 						{
 							SoundManager.instance.PlaySound("SFX_AirShooter2");
 							GameObject bullet = Instantiate(bulletPrefab);
@@ -46,12 +45,12 @@ public class En_17 : Enemy_Shooter
 							bullet.transform.localScale = localScale;
 							bullet.transform.localPosition = Vector3.zero;
 							// The first shot waits 3 s and every tenth shot waits 1 s. Out of
-							// range, no shot is made and num does not advance.
-							if (num++ == 0)
+							// range, no shot is made and numShot does not advance.
+							if (numShot++ == 0)
 							{
 								yield return new WaitForSeconds(3f);
 							}
-							else if (num % 10 == 0)
+							else if (numShot % 10 == 0)
 							{
 								yield return new WaitForSeconds(1f);
 							}
@@ -86,15 +85,15 @@ public class En_17 : Enemy_Shooter
 	public override void Attack()
 	{
 		Quaternion rotation = Quaternion.Euler(0f, 0f, 0f);
-		GameObject gameObject = Instantiate(bulletPrefab);
-		gameObject.transform.position = shotPoint.position;
-		gameObject.transform.rotation = rotation;
-		gameObject.GetComponent<BulletEn7>().Init(shotPoint.position, power);
+		GameObject bullet = Instantiate(bulletPrefab);
+		bullet.transform.position = shotPoint.position;
+		bullet.transform.rotation = rotation;
+		bullet.GetComponent<BulletEn7>().Init(shotPoint.position, power);
 	}
 
 	private string state;
 
-	private int num;
+	private int numShot;
 
 	public EnHp weaponHpBar;
 }

@@ -63,10 +63,10 @@ public partial class EnemyBase : MonoBehaviour
 		{
 			return;
 		}
-		float num = this.curHp - n;
-		if (num > 0f)
+		float hpLeft = this.curHp - n;
+		if (hpLeft > 0f)
 		{
-			this.curHp = num;
+			this.curHp = hpLeft;
 			if (this.hpLine != null)
 			{
 				this.hpLine.UpdateHp(this.curHp / this.maxHp);
@@ -99,8 +99,7 @@ public partial class EnemyBase : MonoBehaviour
 			}
 			// Killing any enemy on the furthest line unlocks the next one once, like the bosses
 			// do.
-			bool flag = PlayerPrefs.GetInt("max_l") <= this.GM.curLevel;
-			if (flag)
+			if (PlayerPrefs.GetInt("max_l") <= this.GM.curLevel)
 			{
 				PlayerPrefs.SetInt("max_l", this.GM.curLevel + 1);
 				gl.ShowJollyEffectPlease = true;
@@ -141,8 +140,7 @@ public partial class EnemyBase : MonoBehaviour
 
 	public virtual void StopAnimation()
 	{
-		float speed = this.curSpeed;
-		this.animator.speed = speed;
+		this.animator.speed = this.curSpeed;
 	}
 
 	private IEnumerator Wait_Activation()

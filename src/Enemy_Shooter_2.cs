@@ -17,11 +17,11 @@ public class Enemy_Shooter_2 : EnemyBase
 			base.StartCoroutine(Flip());
 			isLeft = true;
 		}
-		GameObject gameObject = Instantiate(bulletPrefab);
-		gameObject.transform.position = shotPoint.position;
-		gameObject.transform.rotation = rotation;
+		GameObject bullet = Instantiate(bulletPrefab);
+		bullet.transform.position = shotPoint.position;
+		bullet.transform.rotation = rotation;
 		// The direction is fixed at firing time, as the unit vector from the muzzle to the player.
-		gameObject.GetComponent<BulletEn7>().Init(shotPoint.position, power);
+		bullet.GetComponent<BulletEn7>().Init(shotPoint.position, power);
 	}
 
 	public GameObject bulletPrefab;

@@ -112,22 +112,22 @@ public class GameManager : MonoBehaviour
 		this.helmetArr = new int[21];
 		this.armorArr = new int[21];
 		this.weaponArr = new int[21];
-		this.helmetArr[0] = (this.helmetArr[1] = 1);
-		this.armorArr[0] = (this.armorArr[1] = 1);
-		this.weaponArr[0] = (this.weaponArr[1] = 1);
-		this.helmet_id = (this.armor_id = (this.weapon_id = 1));
+		this.helmetArr[0] = this.helmetArr[1] = 1;
+		this.armorArr[0] = this.armorArr[1] = 1;
+		this.weaponArr[0] = this.weaponArr[1] = 1;
+		this.helmet_id = this.armor_id = this.weapon_id = 1;
 		this.spell_levels_arr = new int[] { 1, 0, 0, 0, 0 };
-		this.scrap = (this.level = (this.curStage = (this.curLevel = (this.curMap = 0))));
-		this.stat_jaw = (this.stat_punch = (this.stat_spell_1 = (this.stat_spell_2 = 0)));
+		this.scrap = this.level = this.curStage = this.curLevel = this.curMap = 0;
+		this.stat_jaw = this.stat_punch = this.stat_spell_1 = this.stat_spell_2 = 0;
 		this.stat_bullet = 1;
 		this.stat_speed = 2;
 		this.hp = 20;
-		this.defence = (this.curWeaponLevel = 0);
-		this.levelHp = (this.levelDef = 1f);
-		this.accessoryHp = (this.accessoryDef = (this.accessoryPunch = (this.accessoryType = (this.accessoryLevel = 0))));
-		this.isRadar = (this.exp = 0);
+		this.defence = this.curWeaponLevel = 0;
+		this.levelHp = this.levelDef = 1f;
+		this.accessoryHp = this.accessoryDef = this.accessoryPunch = this.accessoryType = this.accessoryLevel = 0;
+		this.isRadar = this.exp = 0;
 		this.newItemId = 1;
-		this.soundVolume = (this.musVolume = 1f);
+		this.soundVolume = this.musVolume = 1f;
 	}
 
 	public void Reset_Data()
@@ -214,9 +214,9 @@ public class GameManager : MonoBehaviour
 			break;
 		case EScreen.Boxes:
 		{
-			Transform transform = GameObject.FindWithTag("Canvas").transform.Find("MenuStructure");
-			transform.Find("Map").gameObject.SetActive(false);
-			transform.Find("Boxes").gameObject.SetActive(true);
+			Transform menu = GameObject.FindWithTag("Canvas").transform.Find("MenuStructure");
+			menu.Find("Map").gameObject.SetActive(false);
+			menu.Find("Boxes").gameObject.SetActive(true);
 			break;
 		}
 		}
@@ -293,9 +293,9 @@ public class GameManager : MonoBehaviour
 
 	public void DamageNumber(float n, Transform t)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.damageNumber, t.position, Quaternion.identity);
-		gameObject.GetComponent<TextMeshProUGUI>().text = Mathf.Round(n).ToString();
-		UnityEngine.Object.Destroy(gameObject, 1f);
+		GameObject number = UnityEngine.Object.Instantiate<GameObject>(this.damageNumber, t.position, Quaternion.identity);
+		number.GetComponent<TextMeshProUGUI>().text = Mathf.Round(n).ToString();
+		UnityEngine.Object.Destroy(number, 1f);
 	}
 
 	public void Explosion(float x, float y, PooledObjectType type, float scale, float a, float b, int c, float d)

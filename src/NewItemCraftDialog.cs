@@ -50,19 +50,9 @@ public class NewItemCraftDialog : MonoBehaviour
 		}
 		// The first time a type and id are shown, stores 1 under a key such as "tutorial_skill3";
 		// later calls leave it.
-		if (PlayerPrefs.GetInt(string.Concat(new object[]
+		if (PlayerPrefs.GetInt("tutorial_" + type + id) == 0)
 		{
-			"tutorial_",
-			type,
-			id
-		})) == 0)
-		{
-			PlayerPrefs.SetInt(string.Concat(new object[]
-			{
-				"tutorial_",
-				type,
-				id
-			}), 1);
+			PlayerPrefs.SetInt("tutorial_" + type + id, 1);
 		}
 		// The "NEW" label shows only when isNew is true and is otherwise emptied.
 		if (isNew)

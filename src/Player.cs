@@ -35,13 +35,13 @@ public class Player : MonoBehaviour
 		this.speedX = this.GM.stat_speed * 0.85f;
 		// Each weapon level cuts punchSpeed by 5 percent of the base: level 4 gives 0.3 / 1.2 =
 		// 0.25.
-		float num = 1f + 0.05f * this.GM.curWeaponLevel;
-		int num2 = (int)(this.GM.defence * 0.05f * this.GM.levelDef);
+		float weaponSpeed = 1f + 0.05f * this.GM.curWeaponLevel;
+		int defenceHp = (int)(this.GM.defence * 0.05f * this.GM.levelDef);
 		// The cast truncates before the times 5, so the accessory bonus moves in steps of 5.
-		int num3 = (int)(accessoryDef * 0.02f * this.GM.accessoryLevel) * 5;
-		this.curHp += num2 + num3;
-		this.maxHp += num2 + num3;
-		this.punchSpeed = 0.3f / num;
+		int accessoryDefHp = (int)(accessoryDef * 0.02f * this.GM.accessoryLevel) * 5;
+		this.curHp += defenceHp + accessoryDefHp;
+		this.maxHp += defenceHp + accessoryDefHp;
+		this.punchSpeed = 0.3f / weaponSpeed;
 		this.helmet.sprite = this.pool.useItems("helmet", this.GM.helmet_id);
 		this.jaw.sprite = this.pool.useItems("jaw", this.GM.stat_jaw);
 		this.armor.sprite = this.pool.useItems("armor", this.GM.armor_id);
@@ -235,10 +235,10 @@ public class Player : MonoBehaviour
 				this.StopAnimation();
 				UnityEngine.Object.FindObjectOfType<LevelManager>().isFollow = false;
 				// On death every Animator in the scene is frozen, not only the player's.
-				Animator[] array = UnityEngine.Object.FindObjectsOfType<Animator>();
-				for (int i = 0; i < array.Length; i++)
+				Animator[] animators = UnityEngine.Object.FindObjectsOfType<Animator>();
+				for (int i = 0; i < animators.Length; i++)
 				{
-					array[i].speed = 0f;
+					animators[i].speed = 0f;
 				}
 			}
 		}

@@ -107,42 +107,42 @@ public class ScreenCraft : MonoBehaviour
 	{
 		// The effect is placed by localPosition without a parent, so posA acts as a world
 		// position.
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.GM.dataMaster.pref_fx_2);
-		gameObject.transform.localPosition = posA;
-		gameObject.GetComponent<ParticleSystem>().Play();
+		GameObject fx = UnityEngine.Object.Instantiate<GameObject>(this.GM.dataMaster.pref_fx_2);
+		fx.transform.localPosition = posA;
+		fx.GetComponent<ParticleSystem>().Play();
 	}
 
 	public void FindMaxItemId()
 	{
 		// Starting at 0 means an empty list, or one with only negative ids, yields 0. Sort and
 		// FindDoubles then touch nothing for that type.
-		int num = 0;
+		int maxId = 0;
 		for (int i = 0; i < this.GM.dataMaster.helmetList.Length; i++)
 		{
-			if (this.GM.dataMaster.helmetList[i].itemId >= num)
+			if (this.GM.dataMaster.helmetList[i].itemId >= maxId)
 			{
-				num = this.GM.dataMaster.helmetList[i].itemId;
+				maxId = this.GM.dataMaster.helmetList[i].itemId;
 			}
 		}
-		this.GM.dataMaster.maxHelmetId = num;
-		num = 0;
+		this.GM.dataMaster.maxHelmetId = maxId;
+		maxId = 0;
 		for (int j = 0; j < this.GM.dataMaster.armorList.Length; j++)
 		{
-			if (this.GM.dataMaster.armorList[j].itemId >= num)
+			if (this.GM.dataMaster.armorList[j].itemId >= maxId)
 			{
-				num = this.GM.dataMaster.armorList[j].itemId;
+				maxId = this.GM.dataMaster.armorList[j].itemId;
 			}
 		}
-		this.GM.dataMaster.maxArmorId = num;
-		num = 0;
+		this.GM.dataMaster.maxArmorId = maxId;
+		maxId = 0;
 		for (int k = 0; k < this.GM.dataMaster.weaponList.Length; k++)
 		{
-			if (this.GM.dataMaster.weaponList[k].itemId >= num)
+			if (this.GM.dataMaster.weaponList[k].itemId >= maxId)
 			{
-				num = this.GM.dataMaster.weaponList[k].itemId;
+				maxId = this.GM.dataMaster.weaponList[k].itemId;
 			}
 		}
-		this.GM.dataMaster.maxWeaponId = num;
+		this.GM.dataMaster.maxWeaponId = maxId;
 	}
 
 	public void ChangeImg()
@@ -207,7 +207,7 @@ public class ScreenCraft : MonoBehaviour
 				list.Add(this.GM.dataMaster.helmetList[i]);
 			}
 			list.Sort((ItemInfo p1, ItemInfo p2) => p1.itemName.CompareTo(p2.itemName));
-			int num = 0;
+			int doubles = 0;
 			int first = 0;
 			for (int j = 0; j < list.Count - 1; j++)
 			{
@@ -215,8 +215,8 @@ public class ScreenCraft : MonoBehaviour
 				// name first.
 				if (list[first].itemName == list[j + 1].itemName)
 				{
-					list[j + 1].itemName = list[j + 1].itemName + "(" + (num + 1).ToString() + ")";
-					num++;
+					list[j + 1].itemName = list[j + 1].itemName + "(" + (doubles + 1).ToString() + ")";
+					doubles++;
 				}
 				else
 				{
@@ -235,14 +235,14 @@ public class ScreenCraft : MonoBehaviour
 				list.Add(this.GM.dataMaster.armorList[l]);
 			}
 			list.Sort((ItemInfo p1, ItemInfo p2) => p1.itemName.CompareTo(p2.itemName));
-			int num2 = 0;
+			int doubles = 0;
 			int first = 0;
 			for (int m = 0; m < list.Count - 1; m++)
 			{
 				if (list[first].itemName == list[m + 1].itemName)
 				{
-					list[m + 1].itemName = list[m + 1].itemName + "(" + (num2 + 1).ToString() + ")";
-					num2++;
+					list[m + 1].itemName = list[m + 1].itemName + "(" + (doubles + 1).ToString() + ")";
+					doubles++;
 				}
 				else
 				{
@@ -256,28 +256,28 @@ public class ScreenCraft : MonoBehaviour
 		}
 		else if (type == "weapon")
 		{
-			for (int num3 = 0; num3 < this.GM.dataMaster.maxWeaponId; num3++)
+			for (int i = 0; i < this.GM.dataMaster.maxWeaponId; i++)
 			{
-				list.Add(this.GM.dataMaster.weaponList[num3]);
+				list.Add(this.GM.dataMaster.weaponList[i]);
 			}
 			list.Sort((ItemInfo p1, ItemInfo p2) => p1.itemName.CompareTo(p2.itemName));
-			int num4 = 0;
+			int doubles = 0;
 			int first = 0;
-			for (int num5 = 0; num5 < list.Count - 1; num5++)
+			for (int j = 0; j < list.Count - 1; j++)
 			{
-				if (list[first].itemName == list[num5 + 1].itemName)
+				if (list[first].itemName == list[j + 1].itemName)
 				{
-					list[num5 + 1].itemName = list[num5 + 1].itemName + "(" + (num4 + 1).ToString() + ")";
-					num4++;
+					list[j + 1].itemName = list[j + 1].itemName + "(" + (doubles + 1).ToString() + ")";
+					doubles++;
 				}
 				else
 				{
-					first = num5 + 1;
+					first = j + 1;
 				}
 			}
-			for (int num6 = 0; num6 < list.Count; num6++)
+			for (int k = 0; k < list.Count; k++)
 			{
-				this.GM.dataMaster.weaponList[num6] = list[num6];
+				this.GM.dataMaster.weaponList[k] = list[k];
 			}
 		}
 		list.Clear();
@@ -306,17 +306,17 @@ public class ScreenCraft : MonoBehaviour
 		{
 			text.text = this.GM.GetLocalization(text.gameObject, index);
 		}
-		foreach (Text text2 in this.armor_field.GetComponentsInChildren<Text>(true))
+		foreach (Text text in this.armor_field.GetComponentsInChildren<Text>(true))
 		{
-			text2.text = this.GM.GetLocalization(text2.gameObject, index);
+			text.text = this.GM.GetLocalization(text.gameObject, index);
 		}
-		foreach (Text text3 in this.helmet_field.GetComponentsInChildren<Text>(true))
+		foreach (Text text in this.helmet_field.GetComponentsInChildren<Text>(true))
 		{
-			text3.text = this.GM.GetLocalization(text3.gameObject, index);
+			text.text = this.GM.GetLocalization(text.gameObject, index);
 		}
-		foreach (Text text4 in this.weapon_field.GetComponentsInChildren<Text>(true))
+		foreach (Text text in this.weapon_field.GetComponentsInChildren<Text>(true))
 		{
-			text4.text = this.GM.GetLocalization(text4.gameObject, index);
+			text.text = this.GM.GetLocalization(text.gameObject, index);
 		}
 	}
 

@@ -105,11 +105,11 @@ public class ScreenMap : MonoBehaviour
         marker.SetActive(false);
         if (PlayerPrefs.GetInt("boss") == 1)
         {
-            int var = 24 - PlayerPrefs.GetInt("level");
+            int point = 24 - PlayerPrefs.GetInt("level");
 
-            if (var <= 21)
+            if (point <= 21)
             {
-                marker.transform.localPosition = pointsArr[var].transform.localPosition;
+                marker.transform.localPosition = pointsArr[point].transform.localPosition;
                 marker.SetActive(true);
             }
 

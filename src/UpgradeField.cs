@@ -85,8 +85,7 @@ public class UpgradeField : MonoBehaviour
                 {
                     if (obj.id == 6)
                     {
-                        GameObject parent = this.gameObject;
-                        parent.SetActive(false);
+                        gameObject.SetActive(false);
                     }
                 }
             } else
@@ -103,8 +102,7 @@ public class UpgradeField : MonoBehaviour
                 {
                     if (obj.id == 7)
                     {
-                        GameObject parent = this.gameObject;
-                        parent.SetActive(false);
+                        gameObject.SetActive(false);
                     }
                 }
             } else
