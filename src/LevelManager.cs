@@ -43,7 +43,7 @@ public partial class LevelManager : MonoBehaviour
 		// A missing MAX_LOOT_LEVEL key reads as 0, so any stage above 0 rerolls.
 		if (this.GM.curStage > PlayerPrefs.GetInt("MAX_LOOT_LEVEL") || !PlayerPrefs.HasKey("SAVE_LOOT" + this.level_id))
 		{
-			bool flag = true;
+			bool isFilled = true;
 			int i = 0;
 			this.loot_arr = new int[GameManager.instance.levels.Length];
 			// Eighteen slots, each mapping to prefabsArr[i + 2]; prefabsArr needs at least 20
@@ -54,32 +54,32 @@ public partial class LevelManager : MonoBehaviour
 				// to 29.
 				if (UnityEngine.Random.Range(0, 100) < this.loot_chance)
 				{
-					flag = true;
+					isFilled = true;
 				}
 				else
 				{
-					flag = false;
+					isFilled = false;
 				}
-				if (flag)
+				if (isFilled)
 				{
-					int num = UnityEngine.Random.Range(0, GameManager.instance.levels.Length);
-					bool flag2 = true;
+					int lootType = UnityEngine.Random.Range(0, GameManager.instance.levels.Length);
+					bool isRepeated = true;
 					// Rerolls until the id differs from every earlier slot; if too few distinct
 					// ids fit the range, this never exits.
-					while (flag2)
+					while (isRepeated)
 					{
 						// Type 0 wins with loot_chance + 20 percent, so loot_chance 30 gives type
 						// 0 at 50 percent.
 						if (UnityEngine.Random.Range(0, 100) < this.loot_chance + 20)
 						{
-							num = 0;
+							lootType = 0;
 						}
 						else
 						{
-							num = 1;
+							lootType = 1;
 						}
-						this.arrType[i] = num;
-						if (num == 1)
+						this.arrType[i] = lootType;
+						if (lootType == 1)
 						{
 							// Type 1 takes ids of 34 and up about 71 percent of the time (0 to 70
 							// of 100), else ids from level_id + 1 up to 33.
@@ -96,17 +96,17 @@ public partial class LevelManager : MonoBehaviour
 						{
 							this.loot_arr[i] = UnityEngine.Random.Range(this.level_id + 1, GameManager.instance.levels.Length);
 						}
-						int num2 = 0;
+						int repeats = 0;
 						for (int j = 0; j < i; j++)
 						{
 							if (this.loot_arr[i] == this.loot_arr[j])
 							{
-								num2++;
+								repeats++;
 							}
 						}
-						if (num2 <= 0)
+						if (repeats <= 0)
 						{
-							flag2 = false;
+							isRepeated = false;
 						}
 					}
 					this.prefabsArr[i + 2].GetComponent<Loot>().level_id = this.loot_arr[i];
@@ -117,67 +117,67 @@ public partial class LevelManager : MonoBehaviour
 			// MAX_LOOT_LEVEL itself on a lucky roll.
 			if (this.GM.curStage + UnityEngine.Random.Range(0, 2) == PlayerPrefs.GetInt("MAX_LOOT_LEVEL") + 1)
 			{
-				bool flag3 = true;
-				int num3 = this.loot_arr[4];
-				int num4;
+				bool isRepeated = true;
+				int lootId = this.loot_arr[4];
+				int candidate;
 				// Looks for an id of 34 or more not present in the first maxCreateId slots.
-				while (flag3)
+				while (isRepeated)
 				{
-					num4 = UnityEngine.Random.Range(34, GameManager.instance.levels.Length);
-					int num5 = 0;
+					candidate = UnityEngine.Random.Range(34, GameManager.instance.levels.Length);
+					int repeats = 0;
 					for (int k = 0; k < this.maxCreateId; k++)
 					{
-						if (num4 == this.loot_arr[k])
+						if (candidate == this.loot_arr[k])
 						{
-							num5++;
+							repeats++;
 						}
 					}
-					if (num5 <= 0)
+					if (repeats <= 0)
 					{
-						flag3 = false;
-						num3 = num4;
+						isRepeated = false;
+						lootId = candidate;
 					}
 				}
-				this.prefabsArr[19].GetComponent<Loot>().level_id = num3;
-				this.loot_arr[17] = num3;
+				this.prefabsArr[19].GetComponent<Loot>().level_id = lootId;
+				this.loot_arr[17] = lootId;
 				this.arrType[17] = 1;
 			}
 			// Saves before the stage-1 rolls below; only the first of them saves again.
 			this.SaveLoot(this.level_id, this.loot_arr);
 			if (this.GM.curStage == 1 && UnityEngine.Random.Range(0, 2) == 1)
 			{
-				bool flag4 = true;
-				int num3 = UnityEngine.Random.Range(0, 34);
+				bool isOwned = true;
+				int lootId = UnityEngine.Random.Range(0, 34);
 				// Rerolls ids 0 to 33 until CheckCatalog returns false; loops forever if every one
 				// returns true.
-				while (flag4)
+				while (isOwned)
 				{
-					num3 = UnityEngine.Random.Range(0, 34);
-					if (!this.GM.CheckCatalog(num3))
+					lootId = UnityEngine.Random.Range(0, 34);
+					if (!this.GM.CheckCatalog(lootId))
 					{
-						flag4 = false;
+						isOwned = false;
 					}
 				}
-				this.prefabsArr[19].GetComponent<Loot>().level_id = num3;
-				this.loot_arr[17] = num3;
+				this.prefabsArr[19].GetComponent<Loot>().level_id = lootId;
+				this.loot_arr[17] = lootId;
 				this.arrType[17] = 1;
 				this.SaveLoot(this.level_id, this.loot_arr);
 			}
 			// Rolls separately from the roll above, so both, one, or neither may apply on stage 1.
 			if (GameManager.instance.curStage == 1 && UnityEngine.Random.Range(0, 2) == 0)
 			{
-				bool flag5 = true;
-				int num3 = UnityEngine.Random.Range(0, 34);
-				while (flag5)
+				bool isOwned = true;
+				int lootId = UnityEngine.Random.Range(0, 34);
+				while (isOwned)
 				{
-					num3 = UnityEngine.Random.Range(0, 34);
-					if (!this.GM.CheckCatalog(num3))
+					lootId = UnityEngine.Random.Range(0, 34);
+					if (!this.GM.CheckCatalog(lootId))
 					{
-						flag5 = false;
+						isOwned = false;
 					}
 				}
-				this.loot_arr[16] = num3;
-				this.prefabsArr[18].GetComponent<Loot>().level_id = num3;
+				this.loot_arr[16] = lootId;
+				this.prefabsArr[18].GetComponent<Loot>().level_id = lootId;
 				this.arrType[16] = 1;
 			}
 		}
