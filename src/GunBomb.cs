@@ -54,7 +54,7 @@ public class GunBomb : MonoBehaviour, IPooledObject
             }
             bomb.transform.position = new Vector3(stopX, a * bomb.transform.position.x + b, posVec3.z);
             col.OverlapCollider(contactFilter, colliders);
-            if (Play.IsPlayerIn(colliders) < 20)
+            if (Play.IsPlayerIn(colliders) < colliders.Length)
             {
                 colliders[Play.IsPlayerIn(colliders)].gameObject.GetComponent<Player>().Damage_Physical(power, 0f);
             }

@@ -21,7 +21,7 @@ public partial class LevelManager
 	public void SaveLoot(int id, int[] arr)
 	{
 		PlayerPrefs.SetInt("SAVE_LOOT" + id, id);
-		for (int i = 0; i < 18; i++)
+		for (int i = 0; i < this.arrType.Length; i++)
 		{
 			this.GM.loot_boxesArr[id, 2 * i + 2 + this.arrType[i]] = arr[i];
 		}

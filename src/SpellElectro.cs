@@ -30,7 +30,7 @@ public class SpellElectro : MonoBehaviour
         while(timer < 2.5f)
         {
             col.OverlapCollider(contactFilter, colliders);
-            if (Play.IsPlayerIn(colliders) < 20)
+            if (Play.IsPlayerIn(colliders) < colliders.Length)
             {
                 colliders[Play.IsPlayerIn(colliders)].gameObject.GetComponent<Player>().Damage_Physical(power, 0f);
             }
