@@ -58,8 +58,8 @@ public class Boss_2 : EnemyBase
 		this.effectBlue.transform.localPosition = localPosition;
 		this.effectYellow.transform.localPosition = localPosition;
 		this.animator.SetBool("move", true);
-		Vector3 vector = GameObject.Find("PathManager").GetComponent<PathManager>().wayPathPosition[635].position;
-		this.dustObscure.transform.localPosition = vector;
+		Vector3 dustPosition = GameObject.Find("PathManager").GetComponent<PathManager>().wayPathPosition[635].position;
+		this.dustObscure.transform.localPosition = dustPosition;
 	}
 
 	private void AddtoScene()

@@ -94,11 +94,11 @@ public class ScreenCraft : MonoBehaviour
 	{
 		// The dialog is activated before Init, so Init runs on an active object.
 		this.craftDialog.gameObject.SetActive(true);
-		int num = 0;
-		// num is only used in the log line. Init still receives the raw id.
-		num = this.GM.DecToHex(id);
-		num--;
-		Debug.LogError(type + "_1_" + num.ToString());
+		int hexId = 0;
+		// hexId is only used in the log line. Init still receives the raw id.
+		hexId = this.GM.DecToHex(id);
+		hexId--;
+		Debug.LogError(type + "_1_" + hexId.ToString());
 		this.craftDialog.Init(type, id, isNew);
 		this.selectType = type;
 	}

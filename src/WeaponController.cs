@@ -155,14 +155,13 @@ public class WeaponController : MonoBehaviour
         numShot = 5;
         for (int i = 0; i < numShot; i++)
         {
-            PooledObjectType type = PooledObjectType.Laser;
-            BulletBase bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 0, 0), Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>();
+            BulletBase bullet = pool.SpawnFromPool(PooledObjectType.Laser, new Vector3(shotPoint.position.x + 10, 0, 0), Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>();
             bullet.Init(megaPower);
             
-            bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 1.5f, 2), Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>();
+            bullet = pool.SpawnFromPool(PooledObjectType.Laser, new Vector3(shotPoint.position.x + 10, 1.5f, 2), Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>();
             bullet.Init(megaPower);
 
-            bullet = pool.SpawnFromPool(type, new Vector3(shotPoint.position.x + 10, 3, 4), Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>();
+            bullet = pool.SpawnFromPool(PooledObjectType.Laser, new Vector3(shotPoint.position.x + 10, 3, 4), Quaternion.Euler(0, 90, 0)).GetComponent<BulletBase>();
             bullet.Init(megaPower);
 
         }
@@ -185,8 +184,8 @@ public class WeaponController : MonoBehaviour
             Vector3 bombardir_shotPoint = shotPoint.position + new Vector3(0, vect, 0);
             // Range(-3, 3) gives -3..2, so the x offset is one of 6, 4, 2, 0, -2 or -4.
             bombardir_shotPoint = bombardir_shotPoint + new Vector3(-2 * Random.Range(-3, 3), 0, 0);
-            GameObject go1 = pool.SpawnFromPool(bullet_type, bombardir_shotPoint, Quaternion.Euler(0, 0, -90));
-            BulletBase bullet = go1.GetComponent<BulletBase>();
+            GameObject bomb = pool.SpawnFromPool(bullet_type, bombardir_shotPoint, Quaternion.Euler(0, 0, -90));
+            BulletBase bullet = bomb.GetComponent<BulletBase>();
             if (bullet != null) bullet.Init(bombPower);
             yield return new WaitForSeconds(0.15f);
         }
