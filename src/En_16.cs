@@ -86,10 +86,9 @@ public class En_16 : Enemy_Shooter_2
 
 	public override void Attack()
 	{
-		Quaternion rotation = Quaternion.Euler(0f, 0f, 0f);
 		GameObject bullet = Instantiate(bulletPrefab);
 		bullet.transform.position = shotPoint.position;
-		bullet.transform.rotation = rotation;
+		bullet.transform.rotation = Quaternion.identity;
 		bullet.GetComponent<BulletEn7>().Init(shotPoint.position, power);
 	}
 

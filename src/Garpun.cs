@@ -67,7 +67,7 @@ public class Garpun : MonoBehaviour
             if (numShot > 10)
             {
                 numShot = -20;
-                Instantiate(GameManager.instance.garpunMask, new Vector3(transform.position.x, transform.position.y+8f, transform.position.z), Quaternion.Euler(0, 0, 0));
+                Instantiate(GameManager.instance.garpunMask, new Vector3(transform.position.x, transform.position.y+8f, transform.position.z), Quaternion.identity);
                 state = 3;
                 mask.SetActive(true);
             }

@@ -141,7 +141,7 @@ public class UpgradeField : MonoBehaviour
     /// </summary>
     public void Buy()
     {
-        if ((GM.scrap < price || GM.scrap == null) && id != 3)
+        if (GM.scrap < price && id != 3)
         {
             SoundManager.instance.Click2();
             return;
