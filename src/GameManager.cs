@@ -330,12 +330,12 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public string GetLocalization(GameObject ob, int col)
 	{
-		string[] array;
-		if (!this.localization.TryGetValue(ob.name, out array))
+		string[] row;
+		if (!this.localization.TryGetValue(ob.name, out row))
 		{
 			return ob.GetComponent<Text>().text;
 		}
-		return array[col];
+		return row[col];
 	}
 
 	public int indexToSkill(int index)
